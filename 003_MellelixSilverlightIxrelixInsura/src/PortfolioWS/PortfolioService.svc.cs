@@ -1,0 +1,3 @@
+namespace Mellelix.Silverlight.Ixrelix.Insurance.PortfolioWS
+{
+}
