@@ -4,9 +4,6 @@ using System.Data;
 using System.Workflow.Activities;
 using System.Workflow.Runtime;
 using System.Workflow.ComponentModel;
-using System.Workflow.ComponentModel.Compiler;
-using System.Workflow.ComponentModel.Serialization;
-using System.Workflow.ComponentModel.Design;
 using System.Configuration;
 using System.Xml;
 using System.Data.SqlClient;
@@ -16,6 +13,8 @@ using Microsoft.SharePoint.Workflow;
 using Microsoft.SharePoint.WorkflowActions;  // Added for the new SharePoint Activities
 
 using ACORD_TXLife;
+using TXLife.DataObjects;
+using TXLife.Formatter;
 
 namespace ACORDWorkflowLibrary
 {

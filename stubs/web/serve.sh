@@ -1,0 +1,22 @@
+#!/usr/bin/env bash
+# Serves the project's ASP.NET applications on http://127.0.0.1:8080 through nginx in front of
+# fastcgi-mono-server4 (Debian's nginx and mono-fastcgi-server4). Run it again to restart; "stop" stops.
+set -e
+root=$(cd "$(dirname "$0")/../.." && pwd)
+mkdir -p /tmp/insurance-web
+[ -f /tmp/insurance-web/nginx.pid ] && nginx -c "$root/stubs/web/nginx.conf" -s stop 2>/dev/null || true
+[ -f /tmp/insurance-web/fastcgi.pid ] && kill "$(cat /tmp/insurance-web/fastcgi.pid)" 2>/dev/null || true
+rm -f /tmp/insurance-web/*.pid
+[ "$1" = stop ] && exit 0
+export MONO_IOMAP=all
+nohup fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 \
+    --applications="/:$root/stubs/FulfillerServices" \
+    > /tmp/insurance-web/fastcgi.log 2>&1 &
+echo $! > /tmp/insurance-web/fastcgi.pid
+nginx -c "$root/stubs/web/nginx.conf"
+for i in $(seq 1 60); do
+    curl -sf -o /dev/null "http://127.0.0.1:8080/UnderwritingService/Service.asmx" && exit 0
+    sleep 1
+done
+echo "the web server did not answer; see /tmp/insurance-web/fastcgi.log" >&2
+exit 1
