@@ -12,7 +12,7 @@ using Xunit;
 // 127.0.0.1:8080 and the SQL Server stand-in in front of PostgreSQL (.ci/run starts them).
 public class ACORDWorkflowTests
 {
-    static readonly string Root = FindRoot();
+    public static readonly string Root = FindRoot();
     static readonly string SampleForm = Path.Combine(Root, "examples", "ACORDWorkflowHost", "SampleForm.xml");
 
     static string FindRoot()

@@ -21,6 +21,7 @@ namespace VelneRix
         {
             
             LoadCustomerData();
+            LoadInsuranceData();
 
         }
 
@@ -279,6 +280,9 @@ namespace VelneRix
                         else
                             if (xNode.Name == "LifeInsurance")
                             LoadLifeInsuranceData(xNode);
+                        else
+                            if (xNode.Name == "UmbrellaInsurance")
+                            LoadUmbrellaData(xNode);
 
                 
 

@@ -5,12 +5,16 @@ set -e
 root=$(cd "$(dirname "$0")/../.." && pwd)
 mkdir -p /tmp/insurance-web
 [ -f /tmp/insurance-web/nginx.pid ] && nginx -c "$root/stubs/web/nginx.conf" -s stop 2>/dev/null || true
-[ -f /tmp/insurance-web/fastcgi.pid ] && kill "$(cat /tmp/insurance-web/fastcgi.pid)" 2>/dev/null || true
+if [ -f /tmp/insurance-web/fastcgi.pid ]; then
+    pid=$(cat /tmp/insurance-web/fastcgi.pid)
+    kill "$pid" 2>/dev/null || true
+    while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+fi
 rm -f /tmp/insurance-web/*.pid
 [ "$1" = stop ] && exit 0
 export MONO_IOMAP=all
 nohup fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 \
-    --applications="/:$root/stubs/FulfillerServices" \
+    --applications="/:$root/stubs/FulfillerServices,/SilverlightComponent:$root/009_VelneRix" \
     > /tmp/insurance-web/fastcgi.log 2>&1 &
 echo $! > /tmp/insurance-web/fastcgi.pid
 nginx -c "$root/stubs/web/nginx.conf"
