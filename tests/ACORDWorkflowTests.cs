@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -12,16 +11,8 @@ using Xunit;
 // 127.0.0.1:8080 and the SQL Server stand-in in front of PostgreSQL (.ci/run starts them).
 public class ACORDWorkflowTests
 {
-    public static readonly string Root = FindRoot();
+    static readonly string Root = Examples.Root;
     static readonly string SampleForm = Path.Combine(Root, "examples", "ACORDWorkflowHost", "SampleForm.xml");
-
-    static string FindRoot()
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "Insurance.sln")))
-            dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-        return dir;
-    }
 
     static string NewPolicyNumber()
     {
@@ -35,33 +26,14 @@ public class ACORDWorkflowTests
         return path;
     }
 
-    // Runs the host example in its own process, as a user would, from a copy of its folder whose
-    // config has the changes given; returns the history list and the last line (completed or why not).
+    // Runs the host example; returns the history list and the last line (completed or why not).
     static List<string> Run(string form, string policyNumber, string netIncome, out string result, Func<string, string> config = null)
     {
-        string folder = Path.Combine(Root, "examples", "ACORDWorkflowHost", "bin", "Debug", "net48");
-        if (config != null)
-        {
-            string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(copy);
-            foreach (string file in Directory.GetFiles(folder))
-                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
-            string configFile = Path.Combine(copy, "ACORDWorkflowHost.exe.config");
-            File.WriteAllText(configFile, config(File.ReadAllText(configFile)));
-            folder = copy;
-        }
-        ProcessStartInfo start = new ProcessStartInfo("mono", "ACORDWorkflowHost.exe \"" + form + "\" " + policyNumber + " " + netIncome);
-        start.WorkingDirectory = folder;
-        start.UseShellExecute = false;
-        start.RedirectStandardOutput = true;
-        using (Process host = Process.Start(start))
-        {
-            List<string> lines = host.StandardOutput.ReadToEnd().Split('\n').Where(l => l.Length > 0 && !l.StartsWith("Found OLifE")).ToList();
-            host.WaitForExit();
-            int end = lines.FindIndex(l => l.StartsWith("Workflow "));
-            result = lines[end];
-            return lines.Take(end).Select(l => l.Substring(0, l.LastIndexOf(": Success"))).ToList();
-        }
+        List<string> lines = Examples.Run("ACORDWorkflowHost", "\"" + form + "\" " + policyNumber + " " + netIncome, config)
+            .Where(l => !l.StartsWith("Found OLifE")).ToList();
+        int end = lines.FindIndex(l => l.StartsWith("Workflow "));
+        result = lines[end];
+        return lines.Take(end).Select(l => l.Substring(0, l.LastIndexOf(": Success"))).ToList();
     }
 
     // The orders a fulfiller service kept for this policy number.

@@ -61,7 +61,7 @@ public class VelneRixSiteTests
         Assert.Equal("Rear-ended at a traffic light", Field(html, "Comments"));
         Assert.Equal("images/rear.jpg", Field(html, "PhotoUrl_2"));
         Assert.Equal("1750", Field(html, "Coverage_Amount"));
-        string saved = File.ReadAllText(Path.Combine(ACORDWorkflowTests.Root, "009_VelneRix", "XMLData", "UserInfoData.xml"));
+        string saved = File.ReadAllText(Path.Combine(Examples.Root, "009_VelneRix", "XMLData", "UserInfoData.xml"));
         Assert.Contains("<FirstName>Jane</FirstName>", saved);
 
         html = browser.PostBack("Default.aspx?CustomerName=John%20Smith", browser.Get("Default.aspx?CustomerName=John%20Smith"), "Reload", new Dictionary<string, string>());

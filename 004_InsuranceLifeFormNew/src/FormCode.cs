@@ -37,8 +37,8 @@ namespace InsuranceLifeFormNew {
             srcDoc.Load(reader);
 
             XmlNamespaceManager ns = new XmlNamespaceManager(srcDoc.NameTable);
-            // The "ns" prefix takes the source root's own namespace, so Party must be a direct
-            // child of the root in that namespace.
+            // The "ns" prefix takes the source root's own namespace, so the root must be Party,
+            // in that namespace.
             ns.AddNamespace("ns", srcDoc.DocumentElement.NamespaceURI);
 
             XPathNavigator nav = this.CreateNavigator();
