@@ -29,7 +29,8 @@ public class ACORDWorkflowTests
     // Runs the host example; returns the history list and the last line (completed or why not).
     static List<string> Run(string form, string policyNumber, string netIncome, out string result, Func<string, string> config = null)
     {
-        List<string> lines = Examples.Run("ACORDWorkflowHost", "\"" + form + "\" " + policyNumber + " " + netIncome, config)
+        List<string> lines = Examples.Run("ACORDWorkflowHost", "\"" + form + "\" " + policyNumber + " " + netIncome,
+            config == null ? null : Examples.Copy("ACORDWorkflowHost", config))
             .Where(l => !l.StartsWith("Found OLifE")).ToList();
         int end = lines.FindIndex(l => l.StartsWith("Workflow "));
         result = lines[end];

@@ -30,9 +30,9 @@ public class InfoPathFormTests
     {
         string userInfo = Path.Combine(TempFolder(), "UserInfoData.xml");
         File.WriteAllText(userInfo, UserInfo);
-        result = Examples.Run("InfoPathFormHost", form == null ? "" : "\"" + form + "\"", config => config
+        result = Examples.Run("InfoPathFormHost", form == null ? "" : "\"" + form + "\"", Examples.Copy("InfoPathFormHost", config => config
             .Replace("file:///tmp/Insurance%20Library/", library)
-            .Replace("http://127.0.0.1:8080/SilverlightComponent/XMLData/UserInfoData.xml", userInfo)).Last();
+            .Replace("http://127.0.0.1:8080/SilverlightComponent/XMLData/UserInfoData.xml", userInfo))).Last();
         if (!result.StartsWith("Form submitted to "))
             return null;
         XmlDocument submitted = new XmlDocument();
