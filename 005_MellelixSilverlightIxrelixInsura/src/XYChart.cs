@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Text;
 using Mellelix.Silverlight;
 using ScriptableAttribute = System.Windows.Browser.ScriptableAttribute;
-using MS.Internal;
 
 namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
 {
