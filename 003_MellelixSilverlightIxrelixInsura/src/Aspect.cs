@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Mellelix.Silverlight.Ixrelix.Insurance.Controls;
 using Mellelix.Silverlight.Ixrelix.Insurance.Models;
-using Mellelix.Silverlight.Ixrelix.Insurance.UI;
 using System.Reflection;
 using Mellelix.Silverlight.Ixrelix.Insurance.CustomEventArgs;
 using System.Windows.Media;

@@ -524,10 +524,10 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 			else if (result == KeyPresseventHandler.ENTER)
 			{
 				string currentUrl = HtmlPage.DocumentUri.ToString();
-				// Any existing query is stripped first, so repeated searches do not stack
+				// Any existing query is stripped first (both in escaped form), so repeated searches do not stack
 				// CustomerName parameters.
 				if (HtmlPage.QueryString.Count != 0)
-					currentUrl = HtmlPage.DocumentUri.ToString().Replace(HtmlPage.DocumentUri.Query, "");
+					currentUrl = HtmlPage.DocumentUri.AbsoluteUri.Replace(HtmlPage.DocumentUri.Query, "");
 				// Setting Location reloads the page with the typed name as the query.
 				HtmlPage.Window.SetProperty("Location", currentUrl + "?CustomerName=" + buffer);
 			}

@@ -2,6 +2,7 @@
 // values only.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Globalization;
 using System.Reflection;
 using System.Windows;
@@ -188,5 +189,22 @@ namespace System.Windows.Media
         public double RotationAngle { get; set; }
         public bool IsLargeArc { get; set; }
         public SweepDirection SweepDirection { get; set; }
+    }
+}
+
+namespace System.Windows.Media
+{
+    // Walks the element tree (a control's child is the root of its XAML).
+    public static class VisualTreeHelper
+    {
+        public static int GetChildrenCount(DependencyObject reference)
+        {
+            return ((UIElement)reference).VisualChildren().Count();
+        }
+
+        public static DependencyObject GetChild(DependencyObject reference, int childIndex)
+        {
+            return ((UIElement)reference).VisualChildren().ElementAt(childIndex);
+        }
     }
 }

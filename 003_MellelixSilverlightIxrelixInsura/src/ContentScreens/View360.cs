@@ -2,7 +2,6 @@ using System;
 using System.Windows.Browser;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Mellelix.Silverlight.Ixrelix.Insurance.Common;
 using Mellelix.Silverlight.Ixrelix.Insurance.DataAccess;
 using Mellelix.Silverlight.Ixrelix.Insurance.Models;
 using Mellelix.Silverlight.Ixrelix.Insurance.Aspects;

@@ -6,10 +6,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using Mellelix.Silverlight.Ixrelix.Insurance.Contracts;
 using Mellelix.Silverlight.Ixrelix.Insurance.Models;
 using Mellelix.Silverlight.Ixrelix.Insurance.Aspects;
-using Controller = Mellelix.Silverlight.Ixrelix.Insurance.Aspects.Controller;
+using Controller = Mellelix.Silverlight.Ixrelix.Insurance.Controller;
 
 namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
 {
