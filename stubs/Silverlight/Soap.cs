@@ -63,7 +63,7 @@ namespace System.Windows.Browser.Net
             XmlNode result = document.SelectSingleNode("/soap:Envelope/soap:Body/m:" + methodName + "Response/m:" + methodName + "Result", ns);
             if (result == null)
                 return new object[] { null };
-            XmlSerializer serializer = new XmlSerializer(returnType, new XmlRootAttribute(methodName + "Result") { Namespace = Namespace });
+            XmlSerializer serializer = new XmlSerializer(returnType, null, new Type[0], new XmlRootAttribute(methodName + "Result") { Namespace = Namespace }, Namespace);
             using (XmlReader reader = new XmlNodeReader(result))
                 return new object[] { serializer.Deserialize(reader) };
         }

@@ -14,7 +14,7 @@ rm -f /tmp/insurance-web/*.pid
 [ "$1" = stop ] && exit 0
 export MONO_IOMAP=all
 nohup fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 \
-    --applications="/:$root/stubs/FulfillerServices,/SilverlightComponent:$root/009_VelneRix" \
+    --applications="/:$root/stubs/FulfillerServices,/SilverlightComponent:$root/009_VelneRix,/IxrelixInsurance.Webservice:$root/stubs/IxrelixInsuranceWebservice" \
     > /tmp/insurance-web/fastcgi.log 2>&1 &
 echo $! > /tmp/insurance-web/fastcgi.pid
 nginx -c "$root/stubs/web/nginx.conf"
