@@ -23,10 +23,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.Contract
     {
         public EntryPointAttribute(int order)
         {
-            Order = order;
         }
-
-        public int Order { get; private set; }
     }
 }
 

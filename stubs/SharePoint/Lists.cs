@@ -10,16 +10,14 @@ namespace Microsoft.SharePoint
     {
         public SPList(string title)
         {
-            Title = title;
             Items = new List<SPListItem>();
         }
 
-        public string Title { get; private set; }
         public List<SPListItem> Items { get; private set; }
 
         public SPListItem AddItem()
         {
-            SPListItem item = new SPListItem(this);
+            SPListItem item = new SPListItem();
             Items.Add(item);
             return item;
         }
@@ -29,12 +27,8 @@ namespace Microsoft.SharePoint
     {
         private readonly Dictionary<string, object> fields = new Dictionary<string, object>();
 
-        internal SPListItem(SPList list)
-        {
-            ParentList = list;
-        }
+        internal SPListItem() { }
 
-        public SPList ParentList { get; private set; }
         public SPFile File { get; set; }
 
         public object this[string fieldName]
@@ -42,8 +36,6 @@ namespace Microsoft.SharePoint
             get { object value; return fields.TryGetValue(fieldName, out value) ? value : null; }
             set { fields[fieldName] = value; }
         }
-
-        public void Update() { }
     }
 
     public class SPFile
@@ -54,7 +46,6 @@ namespace Microsoft.SharePoint
         }
 
         public string Path { get; private set; }
-        public string Name { get { return System.IO.Path.GetFileName(Path); } }
 
         public Stream OpenBinaryStream()
         {
@@ -67,7 +58,6 @@ namespace Microsoft.SharePoint
     {
         public Guid WorkflowId { get; set; }
         public SPListItem Item { get; set; }
-        public SPList List { get { return Item == null ? null : Item.ParentList; } }
         public SPList HistoryList { get; set; }
     }
 }

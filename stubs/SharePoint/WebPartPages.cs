@@ -8,9 +8,6 @@ namespace Microsoft.SharePoint.WebPartPages
     {
         public FriendlyNameAttribute(string displayName)
         {
-            DisplayName = displayName;
         }
-
-        public string DisplayName { get; private set; }
     }
 }

@@ -10,7 +10,6 @@ namespace System.Windows.Media.Animation
     public abstract class Timeline : DependencyObject
     {
         public Duration Duration { get; set; }
-        public TimeSpan? BeginTime { get; set; }
         public string Name { get; set; }
 
         // The value the animation ends on, or null when it sets none.
@@ -72,7 +71,6 @@ namespace System.Windows.Media.Animation
     {
         public static readonly DependencyProperty ToProperty = DependencyProperty.Register("To", typeof(Color?), typeof(ColorAnimation));
 
-        public Color? From { get; set; }
         public Color? To { get { return (Color?)GetValue(ToProperty); } set { SetValue(ToProperty, value); } }
 
         internal override object FinalValue { get { return To; } }
@@ -86,14 +84,8 @@ namespace System.Windows.Media.Animation
         public TimeSpan KeyTime { get; set; }
     }
 
-    public class SplineDoubleKeyFrame : DoubleKeyFrame
-    {
-        public string KeySpline { get; set; }
-    }
 
-    public class LinearDoubleKeyFrame : DoubleKeyFrame { }
-
-    public class DiscreteDoubleKeyFrame : DoubleKeyFrame { }
+    public class SplineDoubleKeyFrame : DoubleKeyFrame { }
 
     public class DoubleKeyFrameCollection : List<DoubleKeyFrame> { }
 

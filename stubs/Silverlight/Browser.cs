@@ -103,13 +103,6 @@ namespace System.Windows.Browser
         {
             scriptableObjects[scriptKey] = instance;
         }
-
-        // What the page's script would see under that key.
-        public object GetScriptableObject(string scriptKey)
-        {
-            object instance;
-            return scriptableObjects.TryGetValue(scriptKey, out instance) ? instance : null;
-        }
     }
 }
 

@@ -16,17 +16,13 @@ namespace System.Windows
 
         private DependencyProperty() { }
 
-        public string Name { get; private set; }
         public Type PropertyType { get; private set; }
-        public Type OwnerType { get; private set; }
         public object DefaultValue { get; private set; }
 
         public static DependencyProperty Register(string name, Type propertyType, Type ownerType, object defaultValue = null)
         {
             DependencyProperty dp = new DependencyProperty();
-            dp.Name = name;
             dp.PropertyType = propertyType;
-            dp.OwnerType = ownerType;
             dp.DefaultValue = defaultValue ?? (propertyType.IsValueType ? Activator.CreateInstance(propertyType) : null);
             registered[ownerType.Name + "." + name] = dp;
             return dp;

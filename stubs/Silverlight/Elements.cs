@@ -63,7 +63,6 @@ namespace System.Windows
         public static readonly DependencyProperty OpacityProperty = DependencyProperty.Register("Opacity", typeof(double), typeof(UIElement), 1.0);
         public static readonly DependencyProperty VisibilityProperty = DependencyProperty.Register("Visibility", typeof(Visibility), typeof(UIElement));
         public static readonly DependencyProperty RenderTransformProperty = DependencyProperty.Register("RenderTransform", typeof(Transform), typeof(UIElement));
-        public static readonly DependencyProperty RenderTransformOriginProperty = DependencyProperty.Register("RenderTransformOrigin", typeof(Point), typeof(UIElement));
         public static readonly DependencyProperty CursorProperty = DependencyProperty.Register("Cursor", typeof(Cursor), typeof(UIElement));
 
         private readonly Dictionary<string, Delegate> handlers = new Dictionary<string, Delegate>();
@@ -73,7 +72,6 @@ namespace System.Windows
         public double Opacity { get { return (double)GetValue(OpacityProperty); } set { SetValue(OpacityProperty, value); } }
         public Visibility Visibility { get { return (Visibility)GetValue(VisibilityProperty); } set { SetValue(VisibilityProperty, value); } }
         public Transform RenderTransform { get { return (Transform)GetValue(RenderTransformProperty); } set { SetValue(RenderTransformProperty, value); } }
-        public Point RenderTransformOrigin { get { return (Point)GetValue(RenderTransformOriginProperty); } set { SetValue(RenderTransformOriginProperty, value); } }
         public Cursor Cursor { get { return (Cursor)GetValue(CursorProperty); } set { SetValue(CursorProperty, value); } }
 
         public event EventHandler Loaded { add { AddHandler("Loaded", value); } remove { RemoveHandler("Loaded", value); } }
@@ -83,9 +81,6 @@ namespace System.Windows
         public event MouseEventHandler MouseLeftButtonDown { add { AddHandler("MouseLeftButtonDown", value); } remove { RemoveHandler("MouseLeftButtonDown", value); } }
         public event MouseEventHandler MouseLeftButtonUp { add { AddHandler("MouseLeftButtonUp", value); } remove { RemoveHandler("MouseLeftButtonUp", value); } }
         public event KeyboardEventHandler KeyDown { add { AddHandler("KeyDown", value); } remove { RemoveHandler("KeyDown", value); } }
-        public event KeyboardEventHandler KeyUp { add { AddHandler("KeyUp", value); } remove { RemoveHandler("KeyUp", value); } }
-        public event EventHandler GotFocus { add { AddHandler("GotFocus", value); } remove { RemoveHandler("GotFocus", value); } }
-        public event EventHandler LostFocus { add { AddHandler("LostFocus", value); } remove { RemoveHandler("LostFocus", value); } }
 
         internal bool IsLoaded { get; private set; }
         internal FrameworkElement VisualParent { get; set; }
@@ -189,7 +184,6 @@ namespace System.Windows
         public string Name { get { return (string)GetValue(NameProperty); } set { SetValue(NameProperty, value); } }
         public virtual double ActualWidth { get { return Width; } }
         public virtual double ActualHeight { get { return Height; } }
-        public FrameworkElement Parent { get { return VisualParent; } }
 
         public ResourceDictionary Resources
         {
@@ -266,14 +260,6 @@ namespace System.Windows.Controls
             base.Insert(index, element);
             if (owner.IsLoaded)
                 element.SetLoaded();
-        }
-
-        public new bool Remove(UIElement element)
-        {
-            if (!base.Remove(element))
-                return false;
-            element.VisualParent = null;
-            return true;
         }
 
         public new void Clear()
@@ -374,7 +360,6 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty SourceProperty = DependencyProperty.Register("Source", typeof(Uri), typeof(Image));
 
         public Uri Source { get { return (Uri)GetValue(SourceProperty); } set { SetValue(SourceProperty, value); } }
-        public Stretch Stretch { get; set; }
     }
 
     [System.Windows.Markup.ContentProperty("Content")]
@@ -410,11 +395,7 @@ namespace System.Windows.Shapes
         public Geometry Data { get; set; }
     }
 
-    public class Rectangle : Shape
-    {
-        public double RadiusX { get; set; }
-        public double RadiusY { get; set; }
-    }
+    public class Rectangle : Shape { }
 
     public class Ellipse : Shape { }
 

@@ -16,9 +16,6 @@ namespace System.Windows.Input
             this.position = position;
         }
 
-        public bool Shift { get; set; }
-        public bool Ctrl { get; set; }
-
         // The position relative to the element given, or to the root for null.
         public Point GetPosition(UIElement relativeTo)
         {
@@ -41,7 +38,6 @@ namespace System.Windows.Input
         public int Key { get; private set; }
         public int PlatformKeyCode { get; private set; }
         public bool Shift { get; private set; }
-        public bool Ctrl { get; set; }
     }
 
     public sealed class Cursor
@@ -61,11 +57,7 @@ namespace System.Windows.Input
 
     public static class Cursors
     {
-        public static Cursor Default { get; } = new Cursor("Default");
         public static Cursor Arrow { get; } = new Cursor("Arrow");
         public static Cursor Hand { get; } = new Cursor("Hand");
-        public static Cursor IBeam { get; } = new Cursor("IBeam");
-        public static Cursor Wait { get; } = new Cursor("Wait");
-        public static Cursor None { get; } = new Cursor("None");
     }
 }

@@ -55,10 +55,7 @@ namespace System.Windows.Media
         public static Color Green { get { return Color.FromRgb(0, 128, 0); } }
         public static Color Blue { get { return Color.FromRgb(0, 0, 255); } }
         public static Color Yellow { get { return Color.FromRgb(255, 255, 0); } }
-        public static Color Orange { get { return Color.FromRgb(255, 165, 0); } }
         public static Color Gray { get { return Color.FromRgb(128, 128, 128); } }
-        public static Color LightGray { get { return Color.FromRgb(211, 211, 211); } }
-        public static Color DarkGray { get { return Color.FromRgb(169, 169, 169); } }
         public static Color Transparent { get { return Color.FromArgb(0, 255, 255, 255); } }
     }
 
@@ -67,8 +64,6 @@ namespace System.Windows.Media
     public class SolidColorBrush : Brush
     {
         public static readonly DependencyProperty ColorProperty = DependencyProperty.Register("Color", typeof(Color), typeof(SolidColorBrush));
-
-        public SolidColorBrush() { }
 
         public SolidColorBrush(Color color)
         {
@@ -118,8 +113,6 @@ namespace System.Windows.Media
 
         public double ScaleX { get { return (double)GetValue(ScaleXProperty); } set { SetValue(ScaleXProperty, value); } }
         public double ScaleY { get { return (double)GetValue(ScaleYProperty); } set { SetValue(ScaleYProperty, value); } }
-        public double CenterX { get { return (double)GetValue(CenterXProperty); } set { SetValue(CenterXProperty, value); } }
-        public double CenterY { get { return (double)GetValue(CenterYProperty); } set { SetValue(CenterYProperty, value); } }
     }
 
     public class TranslateTransform : Transform
@@ -131,8 +124,6 @@ namespace System.Windows.Media
     public class RotateTransform : Transform
     {
         public double Angle { get; set; }
-        public double CenterX { get; set; }
-        public double CenterY { get; set; }
     }
 
     public class TransformCollection : List<Transform> { }

@@ -19,7 +19,7 @@ namespace System.Windows.Browser.Net
         public string Url { get; set; }
 
         // The namespace of the service's methods.
-        public string Namespace { get; set; } = "http://tempuri.org/";
+        public string Namespace { get; } = "http://tempuri.org/";
 
         public class ServiceParameter
         {

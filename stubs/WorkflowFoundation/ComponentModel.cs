@@ -8,13 +8,9 @@ namespace System.Workflow.ComponentModel
 {
     public sealed class DependencyProperty
     {
-        public string Name { get; private set; }
-        public Type PropertyType { get; private set; }
-        public Type OwnerType { get; private set; }
-
         public static DependencyProperty Register(string name, Type propertyType, Type ownerType)
         {
-            return new DependencyProperty { Name = name, PropertyType = propertyType, OwnerType = ownerType };
+            return new DependencyProperty();
         }
     }
 
@@ -43,7 +39,6 @@ namespace System.Workflow.ComponentModel
 
     public class Activity
     {
-        private readonly Dictionary<DependencyProperty, object> values = new Dictionary<DependencyProperty, object>();
         private readonly Dictionary<DependencyProperty, ActivityBind> bindings = new Dictionary<DependencyProperty, ActivityBind>();
 
         public string Name { get; set; }
@@ -59,16 +54,9 @@ namespace System.Workflow.ComponentModel
             bindings[property] = bind;
         }
 
-        public object GetValue(DependencyProperty property)
-        {
-            object value;
-            return values.TryGetValue(property, out value) ? value : null;
-        }
-
         // Sets the value and hands it on to the member that the property is bound to.
         public void SetValue(DependencyProperty property, object value)
         {
-            values[property] = value;
             ActivityBind bind;
             if (bindings.TryGetValue(property, out bind))
                 bind.SetValue(this, value);

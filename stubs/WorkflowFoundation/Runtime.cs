@@ -1,5 +1,5 @@
 // Stand-in for Windows Workflow Foundation 3's runtime: runs one workflow instance at a time,
-// synchronously, to its end, then raises WorkflowCompleted or WorkflowTerminated.
+// synchronously, to its end, and raises WorkflowTerminated when it fails.
 using System;
 using System.Collections.Generic;
 using System.Workflow.ComponentModel;
@@ -10,7 +10,6 @@ namespace System.Workflow.Runtime
     {
         private readonly List<object> services = new List<object>();
 
-        public event EventHandler<WorkflowEventArgs> WorkflowCompleted;
         public event EventHandler<WorkflowTerminatedEventArgs> WorkflowTerminated;
 
         public void AddService(object service)
@@ -26,10 +25,6 @@ namespace System.Workflow.Runtime
             return null;
         }
 
-        public void StartRuntime() { }
-
-        public void StopRuntime() { }
-
         public WorkflowInstance CreateWorkflow(Type workflowType)
         {
             return new WorkflowInstance(this, (Activity)Activator.CreateInstance(workflowType));
@@ -44,11 +39,9 @@ namespace System.Workflow.Runtime
             catch (Exception e)
             {
                 if (WorkflowTerminated != null)
-                    WorkflowTerminated(this, new WorkflowTerminatedEventArgs(instance, e));
+                    WorkflowTerminated(this, new WorkflowTerminatedEventArgs(e));
                 return;
             }
-            if (WorkflowCompleted != null)
-                WorkflowCompleted(this, new WorkflowEventArgs(instance));
         }
     }
 
@@ -60,19 +53,9 @@ namespace System.Workflow.Runtime
         {
             this.runtime = runtime;
             Workflow = workflow;
-            InstanceId = Guid.NewGuid();
         }
-
-        public Guid InstanceId { get; private set; }
 
         internal Activity Workflow { get; private set; }
-
-        public WorkflowRuntime WorkflowRuntime { get { return runtime; } }
-
-        public Activity GetWorkflowDefinition()
-        {
-            return Workflow;
-        }
 
         public void Start()
         {
@@ -80,19 +63,9 @@ namespace System.Workflow.Runtime
         }
     }
 
-    public class WorkflowEventArgs : EventArgs
+    public class WorkflowTerminatedEventArgs : EventArgs
     {
-        public WorkflowEventArgs(WorkflowInstance instance)
-        {
-            WorkflowInstance = instance;
-        }
-
-        public WorkflowInstance WorkflowInstance { get; private set; }
-    }
-
-    public class WorkflowTerminatedEventArgs : WorkflowEventArgs
-    {
-        public WorkflowTerminatedEventArgs(WorkflowInstance instance, Exception exception) : base(instance)
+        public WorkflowTerminatedEventArgs(Exception exception)
         {
             Exception = exception;
         }

@@ -36,7 +36,6 @@ namespace ACORD_TXLife {
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
     public class TransResult_Type {
         public RESULT_CODES ResultCode { get; set; }
-        [XmlElement("ResultInfo")] public ResultInfo_Type[] ResultInfo { get; set; }
     }
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
@@ -151,8 +150,6 @@ namespace ACORD_TXLife {
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
     public class EMailAddress_Type {
-        public string AddrLine { get; set; }
-        [XmlAttribute(DataType = "ID")] public string id { get; set; }
     }
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
@@ -212,7 +209,6 @@ namespace ACORD_TXLife {
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
     public class Currency_Type {
-        [XmlAttribute(DataType = "ID")] public string id { get; set; }
     }
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
@@ -225,15 +221,12 @@ namespace ACORD_TXLife {
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
     public class Carrier_Type {
-        public string CarrierCode { get; set; }
     }
 
     // Code lists that the files set by tc and text.
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
     public class TRANS_SUBTYPE_CODES {
-        [XmlAttribute(DataType = "nonNegativeInteger")] public string tc { get; set; }
-        [XmlText] public string Value { get; set; }
     }
 
     [Serializable, XmlType(Namespace = "http://ACORD.org/Standards/Life/2")]
