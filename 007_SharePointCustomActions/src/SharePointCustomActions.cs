@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
+using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using SharePointInstallerLibrary;
 
@@ -72,7 +73,7 @@ namespace SharePointCustomActions
 
             string strOwnerLogin = Context.Parameters["ownerlogin"];
             string strTemp = strOwnerLogin;
-            string strUserName = strTemp.Split('\\')[1];
+            string strUserName = strTemp.Substring(strTemp.IndexOf('\\') + 1);
             // The target directory must end with a path separator. Every path below is built by
             // appending folder names straight onto it, as in targetdir + "BDC".
             string strTargetDir = Context.Parameters["targetdir"];
@@ -82,10 +83,11 @@ namespace SharePointCustomActions
 
 
             string strAdminUrl = (string)rk.GetValue(strAdminName);
+            rk.Close();
             
             if (strSiteUrl.ToLower().Contains("localhost"))
             {
-                strSiteUrl = strSiteUrl.Replace("localhost", Environment.MachineName);
+                strSiteUrl = Regex.Replace(strSiteUrl, "localhost", Environment.MachineName, RegexOptions.IgnoreCase);
             }
 
             // Only one trailing slash is removed. The URL builders below depend on this and add
@@ -211,7 +213,7 @@ namespace SharePointCustomActions
                 //Connection String Configuration
                 System.Console.WriteLine("update WebConfig Connectionstring entry - start");
                 
-                string silverLightDBConnection = string.Format(@"Data Source={0};Initial Catalog=ACORDDatabase;User ID=ILAUser;pwd=<db-password>",strDBServerName);
+                string silverLightDBConnection = string.Format(@"Data Source={0};Initial Catalog=ACORDDatabase;User ID={1};pwd={2}",strDBServerName, Context.Parameters["dblogin"], Context.Parameters["dbpassword"]);
                 // The same connection string goes to the OrderStatus directory under "Default Web
                 // Site", which is site 1 where installWebservices creates it, and to the root of
                 // the new site.
@@ -274,10 +276,11 @@ namespace SharePointCustomActions
             }
             catch (Exception e)
             {
-                // The exception is logged under the application name and is not rethrown. Install
-                // returns normally after the rollback call, and the state keys are never saved.
+                // The exception is logged under the application name and the install fails with
+                // it, so the state keys are never saved.
                 EventLog.WriteEntry(sharePointFeature.ApplicationName, e.ToString(), System.Diagnostics.EventLogEntryType.Error);
                 base.Rollback(stateSaver);
+                throw new InstallException(string.Format(strErrorTemplate, sharePointFeature.ApplicationName), e);
             }
         }
 
@@ -292,6 +295,7 @@ namespace SharePointCustomActions
             // different URL.
             base.Commit(savedState);
             InstallSharePointFeature sharePointFeature = new InstallSharePointFeature();
+            sharePointFeature.ApplicationName = "ILA Installer";
 
             string strTargetDir = Context.Parameters["targetdir"];
             string strSiteUrl = Context.Parameters["siteurl"];
@@ -299,7 +303,7 @@ namespace SharePointCustomActions
 
             if (strSiteUrl.ToLower().Contains("localhost"))
             {
-                strSiteUrl = strSiteUrl.Replace("localhost", Environment.MachineName);
+                strSiteUrl = Regex.Replace(strSiteUrl, "localhost", Environment.MachineName, RegexOptions.IgnoreCase);
             }
 
             if (strSiteUrl.ToLower().EndsWith("/"))
@@ -362,6 +366,7 @@ namespace SharePointCustomActions
             {
                 EventLog.WriteEntry(sharePointFeature.ApplicationName, e.ToString(), System.Diagnostics.EventLogEntryType.Error);
                 base.Rollback(savedState);
+                throw new InstallException(string.Format(strErrorTemplate, sharePointFeature.ApplicationName), e);
             }
         }
 
@@ -481,8 +486,8 @@ namespace SharePointCustomActions
             setupDatabase.DbName = "ACORDDatabase";
             setupDatabase.BackUpFilePath = strTargetDir + "DB Bakup\\InsAndAnn.bak";
             setupDatabase.ServerName = strDBServerName;
-            setupDatabase.Login = "ILAUser";
-            setupDatabase.Password = "<db-password>";
+            setupDatabase.Login = Context.Parameters["dblogin"];
+            setupDatabase.Password = Context.Parameters["dbpassword"];
 
             // Dropping first lets a reinstall replace an existing ACORDDatabase with a fresh copy
             // made from the backup file.
@@ -512,8 +517,8 @@ namespace SharePointCustomActions
             setupDatabase.ApplicationName = "ILA Installer";
             setupDatabase.DbName = "ACORDDatabase";
             setupDatabase.ServerName = strDBServerName;
-            setupDatabase.Login = "ILAUser";
-            setupDatabase.Password = "<db-password>";
+            setupDatabase.Login = Context.Parameters["dblogin"];
+            setupDatabase.Password = Context.Parameters["dbpassword"];
             setupDatabase.DropDB();
         }
     }

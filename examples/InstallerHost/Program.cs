@@ -9,10 +9,11 @@ using Microsoft.Win32;
 
 // Plays installutil's part for the installer custom actions (Mono's installutil runs an installer
 // without its parameters): builds the install context from the command line (/ownerlogin=DOMAIN\user
-// /targetdir=dir/ /siteurl=url /emailid=address /dbservername=server), runs Install, then Commit,
-// with one saved state, which it keeps in SharePointCustomActions.InstallState and prints; with
-// /uninstall it runs Uninstall with the kept state. /centraladminurl=url first sets the Central
-// Administration URL in the registry, as SharePoint's set-up does.
+// /targetdir=dir/ /siteurl=url /emailid=address /dbservername=server /dblogin=login /dbpassword=password),
+// runs Install, then Commit, with one saved state, which it keeps in SharePointCustomActions.InstallState
+// and prints; with /uninstall (and the same /dblogin and /dbpassword) it runs Uninstall with the kept
+// state. /centraladminurl=url first sets the Central Administration URL in the registry, as SharePoint's
+// set-up does.
 public static class Program
 {
     const string StateFile = "SharePointCustomActions.InstallState";
@@ -47,8 +48,27 @@ public static class Program
             return;
         }
         Hashtable state = new Hashtable();
-        installer.Install(state);
-        installer.Commit(state);
+        try
+        {
+            installer.Install(state);
+        }
+        catch (InstallException e)
+        {
+            // installutil rolls a failed install back and keeps no state.
+            installer.Rollback(state);
+            Console.WriteLine("Install failed: " + e.Message);
+            Environment.Exit(1);
+        }
+        try
+        {
+            installer.Commit(state);
+        }
+        catch (InstallException e)
+        {
+            // installutil keeps a committed install's state whatever Commit does, so it can be uninstalled.
+            Console.WriteLine("Commit failed, the installation may not work: " + e.Message);
+            Environment.ExitCode = 1;
+        }
         using (Stream file = File.Create(StateFile))
             formatter.Serialize(file, state);
         foreach (string key in state.Keys.Cast<string>().Where(k => !k.StartsWith("_reserved")).OrderBy(k => k))
