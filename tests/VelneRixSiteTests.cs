@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 
 // Over HTTP against the VelneRix site served on 127.0.0.1:8080 (stubs/web/serve.sh), with the
@@ -67,6 +69,15 @@ public class VelneRixSiteTests
         html = browser.PostBack("Default.aspx?CustomerName=John%20Smith", browser.Get("Default.aspx?CustomerName=John%20Smith"), "Reload", new Dictionary<string, string>());
         Assert.Equal("Pickup 2005", Field(html, "Vehicle_Name"));
         Assert.Equal("Hail damage", Field(html, "Comments"));
+    }
+
+    [Fact]
+    public void LookUpsOfTwoCustomersAtOnceAllSucceed()
+    {
+        HttpClient client = new HttpClient();
+        Task<HttpResponseMessage>[] answers = Enumerable.Range(0, 40)
+            .Select(i => client.GetAsync(Site + "Default.aspx?CustomerName=" + (i % 2 == 0 ? "Jane%20Doe" : "John%20Smith"))).ToArray();
+        Assert.All(answers, a => Assert.Equal(HttpStatusCode.OK, a.Result.StatusCode));
     }
 
     [Fact]

@@ -27,8 +27,9 @@ namespace VelneRix
                 @"SOFTWARE\Microsoft\Shared Tools\Web Server Extensions\12.0\WSS";
             string valueName = "CentralAdministrationURL";
             RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
-            RegistryKey localMachine2 = localMachine.CreateSubKey(keyPath);
+            RegistryKey localMachine2 = localMachine.OpenSubKey(keyPath);
             centralSPUrl = (string)localMachine2.GetValue(valueName);
+            localMachine2.Close();
 
             System.Security.Principal.WindowsImpersonationContext impersonationContext =
             System.Security.Principal.WindowsIdentity.GetCurrent().Impersonate();
@@ -50,6 +51,7 @@ namespace VelneRix
                     context = ServerContext.GetContext(mysite);
 
                     SqlSessionProvider.Instance().SetSharedResourceProviderToUse(context);
+                    mysite.Dispose();
                 }
             }
 
@@ -84,6 +86,10 @@ namespace VelneRix
             catch (Exception e)
             {
                 return e.Message;
+            }
+            finally
+            {
+                impersonationContext.Undo();
             }
         }
         
@@ -137,17 +143,17 @@ namespace VelneRix
 
                             args = method.GetMethod().CreateDefaultParameterInstances(method);
                             args[0] = Parameter;
+                            result = (WebServiceEntityInstance)BDCEntity.Execute(method, lobInstance, ref args);
                         }
                     });
 
                     try
                     {
                         Microsoft.SharePoint.SPSecurity.RunWithElevatedPrivileges(codeToRunElevated);
-                        result = (WebServiceEntityInstance)BDCEntity.Execute(method, lobInstance, ref args);
                     }
                     catch (Exception e)
                     {
-                        System.Web.HttpContext.Current.Response.Write(e.ToString());
+                        System.Diagnostics.Trace.TraceError(e.ToString());
                         throw;
                     }
             
@@ -178,6 +184,7 @@ namespace VelneRix
                     context = ServerContext.GetContext(mysite);
 
                     SqlSessionProvider.Instance().SetSharedResourceProviderToUse(context);
+                    mysite.Dispose();
                 }
             }
 
@@ -214,7 +221,11 @@ namespace VelneRix
             }
             catch (Exception e)
             {
-                throw e;
+                throw;
+            }
+            finally
+            {
+                impersonationContext.Undo();
             }
 
         }

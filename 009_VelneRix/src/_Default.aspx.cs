@@ -17,6 +17,9 @@ namespace VelneRix
     {
         private BDCCaller Caller;
 
+        // Every request writes the one XMLData\UserInfoData.xml, one at a time.
+        private static readonly object XMLDataLock = new object();
+
         protected void Page_Load(object sender, EventArgs e)
         {
             
@@ -234,29 +237,35 @@ namespace VelneRix
                 
                 if (result["UserInfoXML"] == null)
                 {
-                    XMLData.Load(filePath);
+                    lock (XMLDataLock)
+                    {
+                        XMLData.Load(filePath);
 
-                    XMLData.DocumentElement.RemoveAll();
-                    System.IO.FileInfo file;
-                    file = new System.IO.FileInfo(filePath);
-                    file.Attributes = System.IO.FileAttributes.Normal;
+                        XMLData.DocumentElement.RemoveAll();
+                        System.IO.FileInfo file;
+                        file = new System.IO.FileInfo(filePath);
+                        file.Attributes = System.IO.FileAttributes.Normal;
 
-                    //2. Save the file.
-                    XMLData.Save(filePath);
+                        //2. Save the file.
+                        XMLData.Save(filePath);
+                    }
                 }
                 else
                 {
                     XMLData.LoadXml(result["UserInfoXML"].ToString());
 
 
-                    System.IO.FileInfo file;
+                    lock (XMLDataLock)
+                    {
+                        System.IO.FileInfo file;
 
-                    file = new System.IO.FileInfo(filePath);
-                    //1. Remove the Read-Only attribute
-                    file.Attributes = System.IO.FileAttributes.Normal;
+                        file = new System.IO.FileInfo(filePath);
+                        //1. Remove the Read-Only attribute
+                        file.Attributes = System.IO.FileAttributes.Normal;
 
-                    //2. Save the file.
-                    XMLData.Save(filePath);
+                        //2. Save the file.
+                        XMLData.Save(filePath);
+                    }
 
 
                     XmlElement root = XMLData.DocumentElement;

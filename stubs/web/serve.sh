@@ -13,6 +13,8 @@ fi
 rm -f /tmp/insurance-web/*.pid
 [ "$1" = stop ] && exit 0
 export MONO_IOMAP=all
+# SharePoint's set-up makes its key in the machine's registry (Mono's, under /etc/mono/registry); the site reads it.
+mkdir -p "/etc/mono/registry/LocalMachine/software/microsoft/shared tools/web server extensions/12.0/wss"
 nohup fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 \
     --applications="/:$root/stubs/FulfillerServices,/SilverlightComponent:$root/009_VelneRix,/IxrelixInsurance.Webservice:$root/stubs/IxrelixInsuranceWebservice" \
     > /tmp/insurance-web/fastcgi.log 2>&1 &
