@@ -25,6 +25,7 @@ namespace ACORDWorkflowLibrary
     {
         // the FulfillerData class is used to store all types of
         // underwriting services
+        [Serializable]
         protected class FulfillerData
         {
             // define availability of the service
@@ -72,7 +73,7 @@ namespace ACORDWorkflowLibrary
 
 		// define Underwriting services
         // ReqName is "Req" + name + "Check"
-		private static readonly FulfillerData[] Fulfillers = new FulfillerData[]
+		private readonly FulfillerData[] Fulfillers = new FulfillerData[]
 		{
 			new FulfillerData("APS",
 				OLI_LU_REQCAT.REQ_CAT_REPORT, 
@@ -199,9 +200,7 @@ namespace ACORDWorkflowLibrary
 				// Items[0] must be the Holding and its Policy.Life must be set; any other shape
 				// fails the cast or throws a NullReferenceException before anything is sent.
 				objHolding = (ACORD_TXLife.Holding_Type)objRequestType1.OLifE.Items[0];
-				// This writes to the shared static entry, so the face amount stays in
-				// Fulfillers[0] for every workflow instance in the process until the next handler
-				// overwrites it.
+				// This writes to this workflow instance's own entry.
 				fulFiller.MinFaceAmt = objHolding.Policy.Life.FaceAmt;
 
 				TXLifeOrderUtils.BuildOrderRequest( ref objRequestType1,fulFiller.ReqName, 
@@ -390,10 +389,12 @@ namespace ACORDWorkflowLibrary
 				strPolicyNumber = ListItem["Pol Number"].ToString();
 
 				docRequestForm = new XmlDocument();
+				docRequestForm.XmlResolver = null;
 
 				// The uploaded file must be well-formed XML, or Load throws and the workflow stops
 				// before any service is called.
-				docRequestForm.Load(ListItem.File.OpenBinaryStream());
+				using (System.IO.Stream streamRequestForm = ListItem.File.OpenBinaryStream())
+					docRequestForm.Load(streamRequestForm);
 
 				NewPolicySubmission objNewPolicySubmission = new NewPolicySubmission();
 				PolicySubmissionDetails objPolicySubmission = objNewPolicySubmission.CreatePolicySubmissionDetails(strPolicyNumber, docRequestForm);
@@ -797,7 +798,7 @@ namespace ACORDWorkflowLibrary
 				parmMarStat.DbType = DbType.String;
 				parmMarStat.ParameterName = "@MarStat";
 				
-				if (CheckForNull(objPersonType.MarStat.Value))
+				if (CheckForNull(objPersonType.MarStat) || CheckForNull(objPersonType.MarStat.Value))
 					parmMarStat.Value = "";
 				else
 					parmMarStat.Value = objPersonType.MarStat.Value;
@@ -807,7 +808,7 @@ namespace ACORDWorkflowLibrary
 				parmGender.DbType = DbType.String;
 				parmGender.ParameterName = "@Gender";
 				
-				if (CheckForNull(objPersonType.Gender.Value))
+				if (CheckForNull(objPersonType.Gender) || CheckForNull(objPersonType.Gender.Value))
 					parmGender.Value = "";
 				else
 					parmGender.Value = objPersonType.Gender.Value;
@@ -883,7 +884,7 @@ namespace ACORDWorkflowLibrary
 				parmPartyTypeCode.DbType = DbType.String;
 				parmPartyTypeCode.ParameterName = "@PartyTypeCode";
 								
-				if (CheckForNull(objPartyType.PartyTypeCode.Value))
+				if (CheckForNull(objPartyType.PartyTypeCode) || CheckForNull(objPartyType.PartyTypeCode.Value))
 					parmPartyTypeCode.Value = "";
 				else
 					parmPartyTypeCode.Value = objPartyType.PartyTypeCode.Value;
