@@ -174,9 +174,16 @@ public class DashboardTests
         ((UIElement)viewer.FindName("btnClose")).RaiseMouseEvent("MouseLeftButtonDown", new Point(0, 0));
         Assert.Equal(Visibility.Collapsed, viewer.Visibility);
 
-        Dictionary<string, string> noClaim = JaneDoe.Where(f => !new[] { "Policy_Date", "Comments", "PhotoUrl_1", "PhotoUrl_2" }.Contains(f.Key)).ToDictionary(f => f.Key, f => f.Value);
+        Dictionary<string, string> noClaim = JaneDoe.Where(f => !new[] { "Comments", "PhotoUrl_1", "PhotoUrl_2" }.Contains(f.Key)).ToDictionary(f => f.Key, f => f.Value);
+        noClaim["Policy_Date"] = "";
         ClaimItem sample = Host.Find<ClaimItem>(Host.Find<ClaimsViewer>(Load(noClaim)).Single()).First();
         Assert.Equal("Minor Accident. Damaged fender in two car collision.", ((TextBlock)sample.FindName("Description")).Text);
+
+        ClaimItem[] chain = Enumerable.Range(1, 3).Select(i => new ClaimItem(new Claim(i, DateTime.Today, i, "claim " + i))).ToArray();
+        chain[0].AddChild(chain[1]);
+        chain[0].AddChild(chain[2]);
+        Assert.True(chain[0].RemoveChild(chain[1]));
+        Assert.Equal(1, chain[0].ChildCount);
     }
 
     [Fact]

@@ -313,9 +313,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
         {
             get
             {
-                // Reports no movement if either axis ended exactly where the press began, so a
-                // purely horizontal or vertical drag counts as unmoved.
-                if (originMouseX == mouseDownX || originMouseY == mouseDownY)
+                // Reports no movement only if both axes ended exactly where the press began.
+                if (originMouseX == mouseDownX && originMouseY == mouseDownY)
                     return false;
                 return true;
             }
@@ -490,8 +489,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
             TextBlock details3 = ActualControl.FindName("DetailsText3") as TextBlock;
             title.Text = model.Name;
 
-            // Umbrella, Life and College set only the premium line, leaving lines 1 and 3 with
-            // whatever text they already had.
+            // Umbrella, Life and College set only the premium line, lines 1 and 3 stay empty.
+            details1.Text = details3.Text = "";
             switch (model.Type)
             {
                 case ProductType.Auto: 

@@ -409,7 +409,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 			screens[index].Visibility = Visibility.Visible;
 
 			// If current screen is 360 view call Nav360 flyin animation
-			if (screens[currentScreen].GetType() == typeof(View360))
+			if (screens[index].GetType() == typeof(View360))
 			{
 				StartNav360FlyInAnimation();
 			}
@@ -529,7 +529,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 				if (HtmlPage.QueryString.Count != 0)
 					currentUrl = HtmlPage.DocumentUri.AbsoluteUri.Replace(HtmlPage.DocumentUri.Query, "");
 				// Setting Location reloads the page with the typed name as the query.
-				HtmlPage.Window.SetProperty("Location", currentUrl + "?CustomerName=" + buffer);
+				HtmlPage.Window.SetProperty("Location", currentUrl + "?CustomerName=" + Uri.EscapeDataString(buffer.ToString()));
 			}
 			else
 			{

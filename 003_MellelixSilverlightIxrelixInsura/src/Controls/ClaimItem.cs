@@ -234,6 +234,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
 				ChildCanvas.Children.Clear();
 				if ( child.Child != null )
 				{
+					child.ChildCanvas.Children.Clear();
 					ChildCanvas.Children.Add( child.Child );
 					child = child.Child;
 					child.parent = this;

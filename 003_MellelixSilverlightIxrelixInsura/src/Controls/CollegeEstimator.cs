@@ -91,10 +91,10 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
             txtMonthlySavings.Text = sldMonthlySavings.Value.ToString("C2");
 
             txtSavingsRate = (TextBlock)FindName(CollegeEstimatorConstants.TextSavingsRate);
-            txtSavingsRate.Text = sldSavingsRate.Value.ToString("P1");
+            txtSavingsRate.Text = (sldSavingsRate.Value / 100d).ToString("P1");
 
             txtInflationRate = (TextBlock)FindName(CollegeEstimatorConstants.TextInflationRate);
-            txtInflationRate.Text = sldInflationRate.Value.ToString("P1");
+            txtInflationRate.Text = (sldInflationRate.Value / 100d).ToString("P1");
 
             txtCost = (TextBlock)FindName(CollegeEstimatorConstants.TextCost);
             txtCostYears = (TextBlock)FindName(CollegeEstimatorConstants.TextCostYears);

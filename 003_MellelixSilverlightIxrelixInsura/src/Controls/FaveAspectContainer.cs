@@ -505,10 +505,10 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
                 GradientStop gs2 = new GradientStop();
                 GradientStop gs3 = new GradientStop();
 
-                gs1.SetValue(GradientStop.ColorProperty, "#3F000000");
+                gs1.SetValue(GradientStop.ColorProperty, Color.FromArgb(0x3F, 0, 0, 0));
                 gs1.Offset = 0.202;
 
-                gs2.SetValue(GradientStop.ColorProperty, "#00000000");
+                gs2.SetValue(GradientStop.ColorProperty, Color.FromArgb(0, 0, 0, 0));
                 gs2.Offset = 1.0;
                 gs2.SetValue(GradientStop.ColorProperty, Colors.Transparent);
 

@@ -58,7 +58,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.DataAccess
                 ScriptableObject doc;
 
                 doc = (ScriptableObject)HtmlPage.Document.GetElementByID("Policy_Date");
-                if (doc.GetProperty<string>("value") != null)
+                if (!string.IsNullOrEmpty(doc.GetProperty<string>("value")))
                 { 
                    listOfFakeClaims = new List<Claim>();
                 
