@@ -67,10 +67,10 @@ public class InfoPathFormTests
     {
         string existing = Path.Combine(TempFolder(), "form.xml"), library = TempFolder(), result;
         File.WriteAllText(existing, File.ReadAllText(Path.Combine(Examples.Root, "004_InsuranceLifeFormNew", "template.xml"))
-            .Replace("<ns1:PolNumber></ns1:PolNumber>", "<ns1:PolNumber>1001</ns1:PolNumber>")
+            .Replace("<ns1:PolNumber></ns1:PolNumber>", "<ns1:PolNumber>01122026093000</ns1:PolNumber>")
             .Replace("<ns1:FirstName></ns1:FirstName>", "<ns1:FirstName>Ann</ns1:FirstName>"));
         XmlDocument form = OpenAndSubmit(existing, library, out result);
-        Assert.Equal("Form submitted to " + Path.Combine(library, "1001"), result);
+        Assert.Equal("Form submitted to " + Path.Combine(library, "01122026093000"), result);
         Assert.Equal(new[] { "Ann" }, Values(form, "ns1:Party/ns1:Person/ns1:FirstName"));
         Assert.Single(Values(form, "ns1:Party/ns1:Address"));
     }

@@ -31,10 +31,12 @@ namespace InsuranceLifeFormNew {
             XmlDocument srcDoc = new XmlDocument();
 
             string url = System.Configuration.ConfigurationManager.AppSettings["XMLUrl"];
-            XmlTextReader reader = new XmlTextReader(url);
-            // No resolver, so external DTDs or entities referenced by the source are not fetched.
-            reader.XmlResolver = null;
-            srcDoc.Load(reader);
+            using (XmlTextReader reader = new XmlTextReader(url))
+            {
+                // No resolver, so external DTDs or entities referenced by the source are not fetched.
+                reader.XmlResolver = null;
+                srcDoc.Load(reader);
+            }
 
             XmlNamespaceManager ns = new XmlNamespaceManager(srcDoc.NameTable);
             // The "ns" prefix takes the source root's own namespace, so the root must be Party,
@@ -138,7 +140,7 @@ namespace InsuranceLifeFormNew {
             }
 
             FileSubmitConnection conn = (FileSubmitConnection)this.DataConnections["SharePoint Library Submit"];
-            conn.Filename.XPath = navPolNo.Value;
+            conn.Filename.XPath = "//ns1:PolNumber";
             conn.FolderUrl = SaveLocation;
             conn.Execute();            
         }
