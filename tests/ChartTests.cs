@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -34,6 +35,35 @@ public class ChartTests
         chart.UpdateData();
         Assert.Equal("M 0,200 L  340,100", Lines(chart)[1]);
         Assert.Equal(2, ((Canvas)chart.FindName("LegendsCanvas")).Children.Count);
+
+        chart.AddSeries("None", "");
+        Assert.Equal(2, Lines(chart).Count);
+
+        LineChart losses = new LineChart();
+        losses.AddSeries("Loss", "0,-37, 10,60");
+        Assert.Equal("M 0,194 L  340,0", Lines(losses).Single());
+
+        LineChart shares = new LineChart();
+        shares.AddSeries("Share", "0,0, 10,1");
+        List<string> labels = ((Canvas)shares.FindName("YAxisLabels")).Children.OfType<TextBlock>().Select(t => t.Text).ToList();
+        Assert.Equal(labels.Count, labels.Distinct().Count());
+    }
+
+    [Fact]
+    public void LineChartReadsAndWritesPointsTheSameUnderADecimalCommaCulture()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            LineChart chart = new LineChart();
+            chart.AddSeries("Half", "0,0, 1.5,50.25, 10,100");
+            Assert.Equal("M 0,200 L  51,99.5  340,0", Lines(chart).Single());
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
@@ -50,6 +80,12 @@ public class ChartTests
         Assert.Equal(new[] { 120.0, 95 }, bars.Select(b => b.Height));
         Assert.Equal(new[] { 0.0, 170 }, bars.Select(b => (double)b.GetValue(Canvas.LeftProperty)));
         Assert.Single(((Canvas)graph.FindName("LegendsCanvas")).Children);
+
+        BarGraph twelve = new BarGraph();
+        for (int series = 0; series < 12; series++)
+            twelve.AddJSONSeries("{\"Name\":\"S" + series + "\",\"Points\":[" +
+                string.Join(",", Enumerable.Range(1, 12).Select(v => "{\"Value\":" + v + ",\"Name\":\"P" + v + "\"}")) + "]}");
+        Assert.Equal(144, ((Canvas)twelve.FindName("UserData")).Children.Cast<Rectangle>().Select(b => b.Name).Distinct().Count());
     }
 
     [Fact]

@@ -333,9 +333,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
             for (int i = 0; i < p.Count; i++)
             {
                 double itemStart = 0;
-                // The name suffix joins series and point indexes as text, so pairs such as (1,11)
-                // and (11,1) give the same name.
-                string curDocument = pSample.Replace("___", seriesIndex.ToString() + i.ToString());
+                // The name suffix joins series and point indexes with "_" between them.
+                string curDocument = pSample.Replace("___", seriesIndex.ToString() + "_" + i.ToString());
                 BarDataPoint current = p[i] as BarDataPoint;
                 rangle = (XamlReader.Load(curDocument)) as Rectangle;
 

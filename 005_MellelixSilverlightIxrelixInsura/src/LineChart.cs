@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
@@ -75,6 +76,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs {
             // so it must be a fresh object.
             PointSeries ps = new PointSeries();
             CreateSeries(seriesName, s, ref ps);
+            // A series without points is dropped, as BarGraph does.
+            if (ps.Points.Count == 0) return;
             // Add the new series.
             InternalSeries.Add(new PointSeriesLineData(ps));
             // Redraw.
@@ -133,8 +136,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs {
             // Values are read in X,Y pairs, so an odd trailing value is ignored. For example
             // "1,5,2,7,3" gives points (1,5) and (2,7).
             for (int i = 0; i < points.Length - 1; i += 2) {
-                double x = Convert.ToDouble(points[i]);
-                double y = Convert.ToDouble(points[i + 1]);
+                double x = Convert.ToDouble(points[i], CultureInfo.InvariantCulture);
+                double y = Convert.ToDouble(points[i + 1], CultureInfo.InvariantCulture);
                 pointseries.Points.Add(new Point(x, y));
 
                 minX = Math.Min(x, minX);
@@ -196,23 +199,23 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs {
             if (diffX > 10) {
                 // Adjust startpointx and maxpointx such that they are evenly 
                 // divided by a power of 10.
-                m = Math.Pow(10, Math.Max(Math.Floor(Math.Log10(startPointX)), 1.0));
-                if (m != 0.0) startPointX -= startPointX % m;
+                m = Math.Pow(10, Math.Max(Math.Floor(Math.Log10(Math.Abs(startPointX))), 1.0));
+                if (m != 0.0) startPointX = Math.Floor(startPointX / m) * m;
                 // The end is raised to the next multiple of its own leading power of ten. For
                 // example 347 becomes 400, while 400 stays 400.
-                m = Math.Pow(10, Math.Floor(Math.Log10(maxPointX)));
+                m = Math.Pow(10, Math.Floor(Math.Log10(Math.Abs(maxPointX))));
                 if (m != 0.0 && maxPointX % m != 0) {
-                    maxPointX += m - (maxPointX % m);
+                    maxPointX = Math.Ceiling(maxPointX / m) * m;
                 }
             }
             if (diffY > 10) {
                 // Adjust startpointy and maxpointy such that they are evenly 
                 // divided by a power of 10.
-                m = Math.Pow(10, Math.Max(Math.Floor(Math.Log10(startPointY)), 1.0));
-                if (m != 0.0) startPointY -= startPointY % m;
-                m = Math.Pow(10, Math.Floor(Math.Log10(maxPointY)));
+                m = Math.Pow(10, Math.Max(Math.Floor(Math.Log10(Math.Abs(startPointY))), 1.0));
+                if (m != 0.0) startPointY = Math.Floor(startPointY / m) * m;
+                m = Math.Pow(10, Math.Floor(Math.Log10(Math.Abs(maxPointY))));
                 if (m != 0.0 && maxPointY % m != 0) {
-                    maxPointY += m - (maxPointY % m);
+                    maxPointY = Math.Ceiling(maxPointY / m) * m;
                 }
             }
 
@@ -399,10 +402,10 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs {
                 numybars = 10;
             }
 
-            // Both the spacing and the value step are rounded to whole numbers. For example a
+            // The spacing is rounded to whole pixels, the value step follows it. For example a
             // height of 200 with 5 bars gives 40 px per bar.
             int heightperbar = Convert.ToInt32(_yAxisCanvas.Height / numybars);
-            int valueperbary = Convert.ToInt32(heightperbar / (Height / originalHeight) / scaleY);
+            double valueperbary = heightperbar / (Height / originalHeight) / scaleY;
 
             // Add in segment lines on the vertical axis.
             for (int k = 1; k < numybars; k++) {
@@ -410,7 +413,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs {
                 l.FontSize = 12;
                 // Y labels count down from maxY, because the top of the canvas is the largest
                 // value.
-                l.Text = (maxY - valueperbary * k).ToString();
+                l.Text = Math.Round(maxY - valueperbary * k, 2).ToString();
                 l.SetValue(Canvas.TopProperty, heightperbar * k - l.ActualHeight / 2);
                 _yAxisCanvas.Children.Add(l);
 
@@ -441,12 +444,12 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs {
             // Points[0] is read directly, so a series must contain at least one point.
             double x = (p.Points[0].X - startPointX) * scaleX;
             double y = (startPointY - p.Points[0].Y) * scaleY;
-            sb.Append("<Path  StrokeThickness='4' Data='M " + x.ToString() + "," +
-                y.ToString() + " L ");
+            sb.Append("<Path  StrokeThickness='4' Data='M " + x.ToString(CultureInfo.InvariantCulture) + "," +
+                y.ToString(CultureInfo.InvariantCulture) + " L ");
 
             // Draw the line.
             for (int i = 1; i < p.Points.Count; i++) {
-                sb.AppendFormat(" {0},{1} ",
+                sb.AppendFormat(CultureInfo.InvariantCulture, " {0},{1} ",
                     (p.Points[i].X - startPointX) * scaleX, (startPointY - p.Points[i].Y) * scaleY);
             }
             sb.Append("' />");

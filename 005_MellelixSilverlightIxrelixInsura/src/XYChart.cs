@@ -8,6 +8,7 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using Mellelix.Silverlight;
 using ScriptableAttribute = System.Windows.Browser.ScriptableAttribute;
@@ -233,8 +234,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
 
 		public new Brush Background
 		{
-			get { return Background; }
-			set { Background = value; }
+			get { return ActualControl.Background; }
+			set { ActualControl.Background = value; }
 		}
 
 		public Brush Foreground
@@ -413,6 +414,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
 				scale.ScaleX = 1 / widthScale;
 				scale.ScaleY = 1 / widthScale;
 			}
+			else
+			{
+				scale.ScaleX = 1;
+				scale.ScaleY = 1;
+			}
 
 			if (((Height / originalHeight)) < 1)
 			{
@@ -420,6 +426,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
 				// text stays the same size while its area follows the chart.
 				_yAxisCanvas.Width = YLabelWidth * ((Height / originalHeight));
 				_yAxisCanvas.Height = YLabelHeight *  ((Height / originalHeight));
+			}
+			else
+			{
+				_yAxisCanvas.Width = YLabelWidth;
+				_yAxisCanvas.Height = YLabelHeight;
 			}
 
 			scale = _yAxisCanvas.RenderTransform as ScaleTransform;
@@ -437,6 +448,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
 			{
 				_xAxisCanvas.Width = XLabelWidth * ((Width / originalWidth));
 				_xAxisCanvas.Height = XLabelHeight *  ((Width / originalWidth));
+			}
+			else
+			{
+				_xAxisCanvas.Width = XLabelWidth;
+				_xAxisCanvas.Height = XLabelHeight;
 			}
 
 			scale = _xAxisCanvas.RenderTransform as ScaleTransform;
@@ -538,12 +554,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
 			double x = (p.Points[0].X - startPointX) * scaleX;
 			double y = (startPointY - p.Points[0].Y) * scaleY;
 			
-			// The numbers are written with the current culture's format; a decimal comma would
-			// break the path markup.
-			path.Append("<Path  StrokeThickness='2' Data='M " + x + "," + y + " L ");
+			// The numbers are written in the invariant format that the path markup reads.
+			path.Append("<Path  StrokeThickness='2' Data='M " + x.ToString(CultureInfo.InvariantCulture) + "," + y.ToString(CultureInfo.InvariantCulture) + " L ");
 			for (int i = 1; i < p.Points.Count; i++)
 			{
-				path.AppendFormat(" {0},{1} ", (p.Points[i].X - startPointX) * scaleX, (startPointY - p.Points[i].Y) * scaleY);
+				path.AppendFormat(CultureInfo.InvariantCulture, " {0},{1} ", (p.Points[i].X - startPointX) * scaleX, (startPointY - p.Points[i].Y) * scaleY);
 			}
 
 			path.Append("' />");
