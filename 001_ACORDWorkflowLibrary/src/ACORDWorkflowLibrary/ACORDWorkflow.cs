@@ -81,14 +81,14 @@ namespace ACORDWorkflowLibrary
 				"Examination Medical Services, Inc.",
 				"4444",		// for aps minimum face amount was post back to the workflow
 				1000000M, 
-				ACORDWorkflow.FulfillerData.ENABLED ),
+				FulfillerData.ENABLED ),
 
 			new FulfillerData("Credit", 
 				OLI_LU_REQCAT.REQ_CAT_REPORT, 
 				OLI_LU_REQCODE.REQ_CODE_REP_CREDIT, 
 				"Examination Management Services, Inc.",
 				"2222", 0M, 
-				ACORDWorkflow.FulfillerData.ENABLED ),
+				FulfillerData.ENABLED ),
 
 			new FulfillerData("MIB", 
 				OLI_LU_REQCAT.REQ_CAT_REPORT, 
@@ -103,7 +103,7 @@ namespace ACORDWorkflowLibrary
 				OLI_LU_REQCODE.REQ_CODE_MED_PARAMED, 
 				"Examination Paramed Services, Inc.",
 				"3333", 0M, 
-				ACORDWorkflow.FulfillerData.ENABLED ),	// was post backed to workflow
+				FulfillerData.ENABLED ),	// was post backed to workflow
 			
 		};
 
@@ -341,11 +341,9 @@ namespace ACORDWorkflowLibrary
 		/// <param name="e"></param>
 		private void CheckNetIncomeAmount_Failure(object sender, ConditionalEventArgs e)
         {
-			SPListItem listItem = null;
-
 			string strFromConfigFile = System.Configuration.ConfigurationManager.AppSettings["NetIncome"];
 
-			listItem = workflowProperties.Item;
+			SPListItem listItem = workflowProperties.Item;
 
 			// Throws if the "Net Income Amt" column is missing or empty or either value is not a
 			// number. With NetIncome set to 50000, an item amount of 40000 makes this true, and
@@ -360,9 +358,7 @@ namespace ACORDWorkflowLibrary
 		private void CheckNetIncomeAmount_Success(object sender, ConditionalEventArgs e)
         {
 
-			SPListItem listItem = null;
-			
-			listItem = workflowProperties.Item;
+			SPListItem listItem = workflowProperties.Item;
 
 			string strFromConfigFile = System.Configuration.ConfigurationManager.AppSettings["NetIncome"];
 
@@ -516,7 +512,6 @@ namespace ACORDWorkflowLibrary
 				//Add the Requestor Addresses one by one
 				for(int iAddressCount = 0; iAddressCount < objParty.Address.Length; iAddressCount++)
 				{
-					objAddress = new Address_Type();
 					objAddress = objParty.Address[iAddressCount];
 
 					// Clearing is required because the person parameters are still on the shared
