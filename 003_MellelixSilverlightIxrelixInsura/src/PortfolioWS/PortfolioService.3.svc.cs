@@ -1,3 +1,0 @@
-namespace Mellelix.Silverlight.Ixrelix.Insurance.PortfolioWS
-{
-}
