@@ -120,9 +120,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
                     {
                         MoveAspectX.Begin();
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
-                        string msg = e.Message;
                     }
                 }
                 else
@@ -148,9 +147,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
                     {
                         MoveAspectY.Begin();
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
-                        string msg = e.Message;
                     }
                 }
                 else

@@ -161,8 +161,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 			currentScreen = 0;
 			// Position and initialize the screen
 			screens[currentScreen].SetValue(Canvas.ZIndexProperty, 2);
-			screens[currentScreen].SetValue(Canvas.LeftProperty, 50.0);
-			screens[currentScreen].SetValue(Canvas.TopProperty, 50.0);
+			screens[currentScreen].SetValue(Canvas.LeftProperty, mainContentLeftMargin);
+			screens[currentScreen].SetValue(Canvas.TopProperty, mainContentTopMargin);
 			// Naming the screen "Screen_" plus its index lets the fade-in animation target it by
 			// name in ChangeScreen.
 			screens[currentScreen].SetValue(Canvas.NameProperty, screenPrefix + currentScreen.ToString());
@@ -172,10 +172,10 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 			Controller.GetInstance().OriginalHeight = base.Height;
 			Controller.GetInstance().OriginalWidth = base.Width;
 
-			txtBoxEvenhandlerHelper = new KeyPresseventHandler();
+			txtBoxEventHandlerHelper = new KeyPresseventHandler();
 		}
 
-		private KeyPresseventHandler txtBoxEvenhandlerHelper = null;
+		private KeyPresseventHandler txtBoxEventHandlerHelper = null;
 
 
 		/// <summary>
@@ -300,11 +300,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 				if (e.Key == 255)
 				{
 					//Safari
-					result = txtBoxEvenhandlerHelper.GetKey(e.PlatformKeyCode, e.Shift);
+					result = txtBoxEventHandlerHelper.GetKey(e.PlatformKeyCode, e.Shift);
 				}
 				else
 				{
-					result = txtBoxEvenhandlerHelper.GetKey(e.Key, e.Shift);
+					result = txtBoxEventHandlerHelper.GetKey(e.Key, e.Shift);
 				}		
 				HandleKey(result); 
 			}
@@ -312,7 +312,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 
 		protected void GetSearchedData(object o, EventArgs e) 
 		{
-			string data = (string)HtmlPage.Document.GetElementByID("Button1").GetProperty<string>("value");
+			string data = HtmlPage.Document.GetElementByID("Button1").GetProperty<string>("value");
 			txtSearch.Text = data;
 		}
 
@@ -399,8 +399,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 
 			// Position and update current screens position and titles
 			screens[index].SetValue(Canvas.ZIndexProperty, 2);
-			screens[index].SetValue(Canvas.LeftProperty, 50.0); //move the screen to center of the browser pane.
-			screens[index].SetValue(Canvas.TopProperty, 50.0);			
+			screens[index].SetValue(Canvas.LeftProperty, mainContentLeftMargin); //move the screen to center of the browser pane.
+			screens[index].SetValue(Canvas.TopProperty, mainContentTopMargin);			
 
 			screens[index].ScreenShowActions();
 			// The target starts fully transparent so that the fade-in animation brings it up from
@@ -458,9 +458,8 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance
 			{
 				AD.SetValue(Image.SourceProperty, "Assets/IxrelixPlaceholder.png");
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string str = ex.Message;
 			}
 		}
 

@@ -23,7 +23,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.ContentScreens
 
         private const double OUTER_CONTAINER_LEFT = 190.0;
         private const double OUTER_CONTAINER_TOP = 150.0;
-        private const double OUTER_CONTAINER_INTIAL_SCALE = 2.0;
+        private const double OUTER_CONTAINER_INITIAL_SCALE = 2.0;
         private const int OUTER_CONTAINER_Z_INDEX = -1;
 
         private const double TOTALS_CONTROL_LEFT = 400;
@@ -34,11 +34,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.ContentScreens
         private const int LIFE_CONTROL_Z_INDEX = 300;
 
         private const double COLLEGE_CONTROL_LEFT = 0.0;
-        private const double COLLEGE_CONTORL_TOP = 30.0;
+        private const double COLLEGE_CONTROL_TOP = 30.0;
         private const int COLLEGE_CONTROL_Z_INDEX = 200;
 
         private const double UMBRELLA_CONTROL_LEFT = 0.0;
-        private const double UMBRELLA_CONTORL_TOP = 100.0;
+        private const double UMBRELLA_CONTROL_TOP = 100.0;
         private const int UMBRELLA_CONTROL_Z_INDEX = 200;
 
         private const double CLAIMS_VIEWER_LEFT = 60;
@@ -48,7 +48,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.ContentScreens
         private MainWindow parentWindow;
         private FaveAspectContainer favoriteContainer;
         private CrescentAspectContainer outerContainer;
-        private List<Aspect> alist = new List<Aspect>();
+        private List<Aspect> aspectList = new List<Aspect>();
 
         private TotalsControl totalsControl;
         public LifeEstimator lifeControl;
@@ -156,7 +156,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.ContentScreens
             ActualControl.Children.Add(myMan);
 
             outerContainer = new CrescentAspectContainer(OUTER_CONTAINER_LEFT, OUTER_CONTAINER_TOP);
-            outerContainer.Scale = OUTER_CONTAINER_INTIAL_SCALE;
+            outerContainer.Scale = OUTER_CONTAINER_INITIAL_SCALE;
             outerContainer.SetValue(Canvas.ZIndexProperty, OUTER_CONTAINER_Z_INDEX);
             ActualControl.Children.Add(outerContainer);
 
@@ -173,13 +173,13 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.ContentScreens
 
             collegeControl = new CollegeEstimator();
             collegeControl.SetValue(Canvas.LeftProperty, COLLEGE_CONTROL_LEFT);
-            collegeControl.SetValue(Canvas.TopProperty, COLLEGE_CONTORL_TOP);
+            collegeControl.SetValue(Canvas.TopProperty, COLLEGE_CONTROL_TOP);
             collegeControl.SetValue(Canvas.ZIndexProperty, COLLEGE_CONTROL_Z_INDEX);
             ActualControl.Children.Add(collegeControl);
 
             umbrellaControl = new UmbrellaEstimator();
             umbrellaControl.SetValue(Canvas.LeftProperty, UMBRELLA_CONTROL_LEFT);
-            umbrellaControl.SetValue(Canvas.TopProperty, UMBRELLA_CONTORL_TOP);
+            umbrellaControl.SetValue(Canvas.TopProperty, UMBRELLA_CONTROL_TOP);
             umbrellaControl.SetValue(Canvas.ZIndexProperty, UMBRELLA_CONTROL_Z_INDEX);
             ActualControl.Children.Add(umbrellaControl);
 
@@ -206,11 +206,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.ContentScreens
                 Type aspectType = Aspect.StringToType(myList[i].VisualType);
                 // Each aspect type needs a constructor taking (double-compatible left, top,
                 // View360); 330 and 250 are the start position before the containers lay them out.
-                alist.Add((Aspect)Activator.CreateInstance(aspectType, 330, 250, this));
-                // alist index matches the product index because the two loops fill it in order
+                aspectList.Add((Aspect)Activator.CreateInstance(aspectType, Constants.aspectInitialLeft, Constants.aspectInitialTop, this));
+                // aspectList index matches the product index because the two loops fill it in order
                 // from 0.
-                alist[i].Model = myList[i];
-                favoriteContainer.AddAspect(alist[i], i);
+                aspectList[i].Model = myList[i];
+                favoriteContainer.AddAspect(aspectList[i], i);
             }
 
             
@@ -218,22 +218,22 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.ContentScreens
             for (int i = favesToDisplay; i < myList.Count; i++)
             {
                 Type aspectType = Aspect.StringToType(myList[i].VisualType);
-                alist.Add((Aspect)Activator.CreateInstance(aspectType, 330, 250, this));
-                alist[i].Model = myList[i];
+                aspectList.Add((Aspect)Activator.CreateInstance(aspectType, Constants.aspectInitialLeft, Constants.aspectInitialTop, this));
+                aspectList[i].Model = myList[i];
                 // Outer slots are numbered from 0, so the product index is shifted down by the
                 // number of faves.
-                outerContainer.AddAspect(alist[i], i - favesToDisplay);
+                outerContainer.AddAspect(aspectList[i], i - favesToDisplay);
             }
 
             // Add all aspects to the canvas 
-            for (int i = 0; i < alist.Count; i++)
+            for (int i = 0; i < aspectList.Count; i++)
             {
-                ActualControl.Children.Add(alist[i]);
+                ActualControl.Children.Add(aspectList[i]);
                 // Z order 2 keeps aspects above the containers (0 and -1) but below the man (70)
                 // and the estimators (200 and up).
-                alist[i].ZOrder = 2;
+                aspectList[i].ZOrder = Constants.aspectInitialZIndex;
 
-                alist[i].AspectClick += new EventHandler(parentWindow.OnAspectClicked);
+                aspectList[i].AspectClick += new EventHandler(parentWindow.OnAspectClicked);
             }
 
             // Layout runs only after every aspect is on the canvas and in a container.

@@ -36,7 +36,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
         /// Also the number of shadow rectangles; ShowSpots and DistributeAspects index slots 0 to
         /// maxSpots - 1.
         /// </summary>
-        int maxSpots = 6;
+        int maxSpots = Constants.outerContainerMaxItems;
         int nextAspectIndex = 0;
 
         List<Rectangle> shadowList = new List<Rectangle>();

@@ -144,22 +144,22 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
             this.carBar = this.FindName("carBar") as Rectangle;
             this.carBarText = this.FindName("carBarText") as TextBlock;
 
-            homeCanvas.SetValue(Canvas.LeftProperty, Convert.ToDouble(0));
+            homeCanvas.SetValue(Canvas.LeftProperty, 0.0);
             // The home bar covers 500,000 of 3,800,000; on a 380 wide canvas this is 50.
-            homeBar.Width = Convert.ToDouble(500000) * barCanvas.Width / Convert.ToDouble(3800000);
+            homeBar.Width = HOME_LIABILITY * barCanvas.Width / MAX_VALUE;
             homeBarText.Text = HOME_LIABILITY.ToString("C00");
-            homeBarText.SetValue(Canvas.LeftProperty, homeBar.Width + Convert.ToDouble(10));
+            homeBarText.SetValue(Canvas.LeftProperty, homeBar.Width + 10);
 
             // The car bar starts where the home bar ends and is 300,000 wide; on a 380 wide canvas
             // it runs from 50 to 80.
-            carCanvas.SetValue(Canvas.LeftProperty, Convert.ToDouble(500000) * barCanvas.Width / Convert.ToDouble(3800000));
-            carBar.Width = Convert.ToDouble(300000) * barCanvas.Width / Convert.ToDouble(3800000);
+            carCanvas.SetValue(Canvas.LeftProperty, HOME_LIABILITY * barCanvas.Width / MAX_VALUE);
+            carBar.Width = AUTO_LIABILITY * barCanvas.Width / MAX_VALUE;
             carBarText.Text = AUTO_LIABILITY.ToString("C00");
-            carBarText.SetValue(Canvas.LeftProperty, carBar.Width + Convert.ToDouble(10));
+            carBarText.SetValue(Canvas.LeftProperty, carBar.Width + 10);
 
             // The umbrella bar starts after home plus car, at 800,000 on the same scale.
-            umbrellaCoverageCanvas.SetValue(Canvas.LeftProperty, Convert.ToDouble(800000) * barCanvas.Width / Convert.ToDouble(3800000));
-            totalAssetsCanvas.SetValue(Canvas.LeftProperty, Convert.ToDouble(0));
+            umbrellaCoverageCanvas.SetValue(Canvas.LeftProperty, (HOME_LIABILITY + AUTO_LIABILITY) * barCanvas.Width / MAX_VALUE);
+            totalAssetsCanvas.SetValue(Canvas.LeftProperty, 0.0);
         }
 
         void umbrellaBarAnimation_Completed(object sender, EventArgs e)
@@ -210,14 +210,14 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
             if (this.liabilitySlider.Value * 1000000 + AUTO_LIABILITY + HOME_LIABILITY > MAX_VALUE)
             {
                 // Over budgeting
-                barLength = 3000000 * this.barCanvas.Width / 3800000;
+                barLength = 3000000 * this.barCanvas.Width / MAX_VALUE;
             }
             else
             {
                 // Normal budget
                 this.scaleCutLines.Visibility = Visibility.Collapsed;
                 // Example: 2 steps on a 380 wide canvas give 2,000,000 × 380 / 3,800,000 = 200.
-                barLength = this.liabilitySlider.Value * 1000000 * this.barCanvas.Width / 3800000;
+                barLength = this.liabilitySlider.Value * 1000000 * this.barCanvas.Width / MAX_VALUE;
             }
 
             this.umbrellaBarText.Text = ((this.liabilitySlider.Value * 1000000).ToString("C00"));
@@ -231,14 +231,14 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
                 this.umbrellaLeftAnimation.From = (Double)this.umbrellaBarText.GetValue(Canvas.LeftProperty);
                 // When the label plus a 10 margin does not fit inside the bar, it moves outside to
                 // the right in dark text; otherwise it is centred in white.
-                if (umbrellaBarText.ActualWidth + Convert.ToDouble(10) > barLength)
+                if (umbrellaBarText.ActualWidth + 10 > barLength)
                 {
-                    this.umbrellaLeftAnimation.To = barLength + Convert.ToDouble(30);
+                    this.umbrellaLeftAnimation.To = barLength + 30;
                     umbrellaBarText.Foreground = new SolidColorBrush(Color.FromRgb(84, 106, 146));
                 }
                 else
                 {
-                    this.umbrellaLeftAnimation.To = (Convert.ToDouble(barLength) / 2) - this.umbrellaBarText.ActualWidth / 2;
+                    this.umbrellaLeftAnimation.To = (barLength / 2) - this.umbrellaBarText.ActualWidth / 2;
                     umbrellaBarText.Foreground = new SolidColorBrush(Colors.White);
                 }
 
@@ -248,14 +248,14 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
             {
                 // With no animation to complete, the cut lines are shown here instead, but only
                 // when the bar is capped.
-                if (barLength != this.liabilitySlider.Value * 1000000 * this.barCanvas.Width / 3800000)
+                if (barLength != this.liabilitySlider.Value * 1000000 * this.barCanvas.Width / MAX_VALUE)
                 {
                     this.scaleCutLines.Visibility = Visibility.Visible;
                 }
             }
 
             // Animate assetBar ("Total Assets")
-            barLength = this.assetSlider.Value * 100000 * this.barCanvas.Width / 3800000;
+            barLength = this.assetSlider.Value * 100000 * this.barCanvas.Width / MAX_VALUE;
 
             if ((int)this.assetBar.Width != (int)barLength)
             {
@@ -265,14 +265,14 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Controls
                 this.assetWidthAnimation.To = barLength;
 
                 this.assetLeftAnimation.From = (Double)this.assetBarText.GetValue(Canvas.LeftProperty);
-                if (assetBarText.ActualWidth + Convert.ToDouble(10) > barLength)
+                if (assetBarText.ActualWidth + 10 > barLength)
                 {
-                    this.assetLeftAnimation.To = barLength + Convert.ToDouble(10);
+                    this.assetLeftAnimation.To = barLength + 10;
                     assetBarText.Foreground = new SolidColorBrush(Color.FromRgb(84, 106, 146));
                 }
                 else
                 {
-                    this.assetLeftAnimation.To = (Convert.ToDouble(barLength) / 2) - this.assetBarText.ActualWidth / 2;
+                    this.assetLeftAnimation.To = (barLength / 2) - this.assetBarText.ActualWidth / 2;
                     assetBarText.Foreground = new SolidColorBrush(Colors.White);
                 }
 

@@ -53,13 +53,13 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.CustomEventArgs
             keys.Add(2, "\t");
             keys.Add(2+OFFSET_SHIFT, "\t");
             // Plain Enter gives the name "Enter" but shifted Enter gives a newline.
-            keys.Add(3, "Enter");
+            keys.Add(3, ENTER);
             keys.Add(3+OFFSET_SHIFT, "\n");
             keys.Add(4, "Shift");
             keys.Add(5, "Ctrl");
             keys.Add(6, "Alt");
             keys.Add(7, "CapsLock");
-            keys.Add(8, "Escape");
+            keys.Add(8, ESCAPE);
             keys.Add(9, " ");
             keys.Add(9 + OFFSET_SHIFT, " ");
             keys.Add(10, "PageUp");
