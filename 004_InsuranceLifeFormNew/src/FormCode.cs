@@ -54,24 +54,23 @@ namespace InsuranceLifeFormNew {
                 if (srcDoc.DocumentElement.HasChildNodes)
                 {
                 
-                foreach (XmlNode parentNode in srcDoc.SelectSingleNode("ns:Party/ns:Person", ns).ChildNodes)
+                foreach (XmlNode childNode in srcDoc.SelectSingleNode("ns:Party/ns:Person", ns).ChildNodes)
                 {
                     // Each source child name must match an existing form element under Person.
                     // Otherwise SelectSingleNode returns null and loading throws.
-                    nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:Person/ns1:" + parentNode.Name, this.NamespaceManager).InnerXml = parentNode.InnerText;
+                    nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:Person/ns1:" + childNode.Name, this.NamespaceManager).InnerXml = childNode.InnerText;
                 } 
 				{
-                    XPathNavigator t = null;
-                    t = nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:Address", this.NamespaceManager);
-                    nav.MoveTo(t);
+                    XPathNavigator entry = nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:Address", this.NamespaceManager);
+                    nav.MoveTo(entry);
                     
 					foreach (XmlNode parentNode in srcDoc.SelectNodes("ns:Party/ns:Address", ns))
 					{
 						// Each pass inserts a copy of the current template node after it and fills
 						// the original. MoveToNext then lands on the blank copy, which becomes the
 						// template for the next source entry.
-						t = nav.Clone();
-						nav.InsertAfter(t);
+						entry = nav.Clone();
+						nav.InsertAfter(entry);
 						foreach (XmlNode childNode in parentNode.ChildNodes)
 						{
 							nav.SelectSingleNode("ns1:" + childNode.Name, this.NamespaceManager).InnerXml = childNode.InnerText;
@@ -82,16 +81,15 @@ namespace InsuranceLifeFormNew {
 					// removes the form's only Address node.
 					nav.DeleteSelf();
 
-					t = null;
 					// Rebuilt from the root because nav still points at the node just deleted.
 					nav = this.CreateNavigator();
 					nav.MoveToRoot();
-					t = nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:Phone", this.NamespaceManager);
-					nav.MoveTo(t);
+					entry = nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:Phone", this.NamespaceManager);
+					nav.MoveTo(entry);
 					foreach (XmlNode parentNode in srcDoc.SelectNodes("ns:Party/ns:Phone", ns))
 					{
-						t = nav.Clone();
-						nav.InsertAfter(t);
+						entry = nav.Clone();
+						nav.InsertAfter(entry);
 						foreach (XmlNode childNode in parentNode.ChildNodes)
 						{
 							nav.SelectSingleNode("ns1:" + childNode.Name, this.NamespaceManager).InnerXml = childNode.InnerText;
@@ -100,15 +98,14 @@ namespace InsuranceLifeFormNew {
 					}
 					nav.DeleteSelf();
 			
-					t = null;
 					nav = this.CreateNavigator();
 					nav.MoveToRoot();
-					t = nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:EMailAddress", this.NamespaceManager);
-					nav.MoveTo(t);
+					entry = nav.SelectSingleNode("ns1:TXLife/ns1:TXLifeRequest/ns1:OLifE/ns1:Party/ns1:EMailAddress", this.NamespaceManager);
+					nav.MoveTo(entry);
 					foreach (XmlNode parentNode in srcDoc.SelectNodes("ns:Party/ns:EMailAddress", ns))
 					{
-						t = nav.Clone();
-						nav.InsertAfter(t);
+						entry = nav.Clone();
+						nav.InsertAfter(entry);
 						foreach (XmlNode childNode in parentNode.ChildNodes)
 						{
 							nav.SelectSingleNode("ns1:" + childNode.Name, this.NamespaceManager).InnerXml = childNode.InnerText;
