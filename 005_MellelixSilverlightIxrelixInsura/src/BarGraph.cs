@@ -249,19 +249,19 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
             maxVal.FontSize = 10;
             maxVal.Text = maxY.ToString();
             
-            double __width = seriesWidth;
+            double labelWidth = seriesWidth;
 
-            double __height =  maxVal.ActualHeight;
+            double labelHeight =  maxVal.ActualHeight;
 
             double _maxX = _xAxisCanvas.Width / scaleX;
 
             // Label spacing allows 1.4 group widths per label; the computed values are then not
             // used for the x labels below.
-            int _delta = Convert.ToInt32(_xAxisCanvas.Width / (__width * 1.4));
+            int _delta = Convert.ToInt32(_xAxisCanvas.Width / (labelWidth * 1.4));
             int _deltaX = Convert.ToInt32(_xAxisCanvas.Width / (_delta));
 
             int _deltaY;
-            double halfPoint = __width / 2;
+            double halfPoint = labelWidth / 2;
             // Category names come from the first series only, so Items must not be empty and
             // longer series get no label past its length.
             for (int i = 0;i < Items[0].Points.Count ; i++)
@@ -277,11 +277,11 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
                 _xAxisCanvas.Children.Add(curVal);
             }
             maxVal.Text = maxY.ToString();
-            __width = maxVal.ActualWidth ;
-            __height = maxVal.ActualHeight;
+            labelWidth = maxVal.ActualWidth ;
+            labelHeight = maxVal.ActualHeight;
 
             double _maxY = _xAxisCanvas.Height / scaleY;
-            _delta = Convert.ToInt32(_yAxisCanvas.Height / (__height * 1.6));
+            _delta = Convert.ToInt32(_yAxisCanvas.Height / (labelHeight * 1.6));
             // At most 10 y divisions regardless of height, keeping labels and grid lines sparse on
             // tall charts.
             if (_delta > 10)
@@ -324,7 +324,7 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
             StringBuilder diagramItem = new StringBuilder();
             string pSample = "<Rectangle xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' x:Name='child___' Fill='Red' Width='10' Height='10' />";
 
-            Rectangle rangle = null;
+            Rectangle rectangle = null;
 
             // Series i is shifted by i bar widths inside each group, so series sit side by side in
             // series order.
@@ -336,21 +336,21 @@ namespace Mellelix.Silverlight.Ixrelix.Insurance.Graphs
                 // The name suffix joins series and point indexes with "_" between them.
                 string curDocument = pSample.Replace("___", seriesIndex.ToString() + "_" + i.ToString());
                 BarDataPoint current = p[i] as BarDataPoint;
-                rangle = (XamlReader.Load(curDocument)) as Rectangle;
+                rectangle = (XamlReader.Load(curDocument)) as Rectangle;
 
-                rangle.Width = itemWidth * scaleX;
-                rangle.Height = current.Value * scaleY;
-                rangle.SetValue(Canvas.LeftProperty, itemStart + categoryStart + seriesWidth * i);
+                rectangle.Width = itemWidth * scaleX;
+                rectangle.Height = current.Value * scaleY;
+                rectangle.SetValue(Canvas.LeftProperty, itemStart + categoryStart + seriesWidth * i);
                 // Canvas y grows downward, so the bar top is the canvas height minus the bar
                 // height to keep bars on the bottom edge.
-                rangle.SetValue(Canvas.TopProperty, this._dataCanvas.Height - rangle.Height);
-                rangle.Fill = GetBrush(seriesIndex);
-                rangle.MouseLeftButtonUp += new MouseEventHandler(OnItemClicked);
-                _userData.Children.Add(rangle);
+                rectangle.SetValue(Canvas.TopProperty, this._dataCanvas.Height - rectangle.Height);
+                rectangle.Fill = GetBrush(seriesIndex);
+                rectangle.MouseLeftButtonUp += new MouseEventHandler(OnItemClicked);
+                _userData.Children.Add(rectangle);
             }
             
             // Returns only the last bar created, or null when p is empty.
-            return rangle;
+            return rectangle;
         }
 
         protected override void DrawLegends()
