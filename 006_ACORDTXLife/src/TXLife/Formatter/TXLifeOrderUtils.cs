@@ -14,7 +14,7 @@ namespace TXLife.Formatter
 			ref TXLifeRequest_Type inputReq,	
 			string name, OLI_LU_REQCAT reqCategory, OLI_LU_REQCODE reqCode,
 			string myOrgName, string myOrgAccountCode,
-			string preferredFulfillerName, string preferredFulfillerVandorCode )
+			string preferredFulfillerName, string preferredFulfillerVendorCode )
 		{
 			// set up TX,Holding,Policy,Life,Fulfiller objects
 			Hashtable requestHashValues = new Hashtable();
@@ -44,8 +44,8 @@ namespace TXLife.Formatter
 
 			// Add a new RequirementInfo element
 			RequirementInfo_Type requirementInfo = 
-				CreateRequiementsInfoData(name,transRefGuid,reqCategory,
-				reqCode,preferredFulfillerName,preferredFulfillerVandorCode,
+				CreateRequirementsInfoData(name,transRefGuid,reqCategory,
+				reqCode,preferredFulfillerName,preferredFulfillerVendorCode,
 				myOrgName,myOrgAccountCode,olifeRoot);
 
 			// Update insured party data
@@ -78,13 +78,13 @@ namespace TXLife.Formatter
 			return reqOrdStatusTrans; 
 		}
 
-		private static RequirementInfo_Type CreateRequiementsInfoData(
+		private static RequirementInfo_Type CreateRequirementsInfoData(
 			string name,
 			string orderId,
 			OLI_LU_REQCAT reqCategory,
 			OLI_LU_REQCODE reqCode,
 			string preferredFulfillerName,
-			string preferredFulfillerVandorCode,
+			string preferredFulfillerVendorCode,
 			string myOrgName,
 			string myOrgAccountCode,
 			ArrayList orderItems)
@@ -99,16 +99,16 @@ namespace TXLife.Formatter
 			requirementInfo.ReqCode = reqCode;
 
 			// add Orderer
-			Party_Type requirementorderer = new Party_Type();
-			requirementorderer.id = "orderer";
-			requirementorderer.PartyTypeCode = OLI_LU_PARTY.PARTY_TYPE_ORGANIZATION;
-			requirementorderer.FullName = myOrgName;
-			Organization_Type ord_org = new Organization_Type();
-			ord_org.id = "orderer_org";
-			requirementorderer.Item = ord_org;
+			Party_Type requirementOrderer = new Party_Type();
+			requirementOrderer.id = "orderer";
+			requirementOrderer.PartyTypeCode = OLI_LU_PARTY.PARTY_TYPE_ORGANIZATION;
+			requirementOrderer.FullName = myOrgName;
+			Organization_Type ordererOrg = new Organization_Type();
+			ordererOrg.id = "orderer_org";
+			requirementOrderer.Item = ordererOrg;
 			// Both parties are appended to the caller's list, and their fixed ids mean a second
 			// call on the same list would add duplicate ids.
-			orderItems.Add(requirementorderer);
+			orderItems.Add(requirementOrderer);
 
 			// add Preferred Fulfiller
 			Party_Type fulfiller = new Party_Type();
@@ -126,7 +126,7 @@ namespace TXLife.Formatter
 			// add the reference to the preferred fulfiller
 			PreferredReqFulfiller_Type preferredReqFulfiller = new PreferredReqFulfiller_Type();
 			preferredReqFulfiller.id = "preferred";
-			preferredReqFulfiller.ACORDVendorCode = preferredFulfillerVandorCode;
+			preferredReqFulfiller.ACORDVendorCode = preferredFulfillerVendorCode;
 			// This points to the fulfiller party by its fixed id "fulfiller", so the two ids must
 			// stay in step.
 			preferredReqFulfiller.FulfillerPartyID = fulfiller.id;
