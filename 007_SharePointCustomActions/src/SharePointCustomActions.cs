@@ -61,7 +61,7 @@ namespace SharePointCustomActions
             InstallSharePointFeature sharePointFeature = new InstallSharePointFeature();
             // CreateSubKey opens the key if it exists. GetValue returns null when the Central
             // Administration URL value is absent, and that null is later passed to the BDC calls.
-            RegistryKey rk = Registry.LocalMachine.CreateSubKey(strSubKey);
+            RegistryKey wssKey = Registry.LocalMachine.CreateSubKey(strSubKey);
             
             
             sharePointFeature.ApplicationName = "ILA Installer";
@@ -72,8 +72,7 @@ namespace SharePointCustomActions
             string strSiteDesc = "Insurance Life and Annuity";
 
             string strOwnerLogin = Context.Parameters["ownerlogin"];
-            string strTemp = strOwnerLogin;
-            string strUserName = strTemp.Substring(strTemp.IndexOf('\\') + 1);
+            string strUserName = strOwnerLogin.Substring(strOwnerLogin.IndexOf('\\') + 1);
             // The target directory must end with a path separator. Every path below is built by
             // appending folder names straight onto it, as in targetdir + "BDC".
             string strTargetDir = Context.Parameters["targetdir"];
@@ -82,8 +81,8 @@ namespace SharePointCustomActions
             string strDBServerName = Context.Parameters["dbservername"];
 
 
-            string strAdminUrl = (string)rk.GetValue(strAdminName);
-            rk.Close();
+            string strAdminUrl = (string)wssKey.GetValue(strAdminName);
+            wssKey.Close();
             
             if (strSiteUrl.ToLower().Contains("localhost"))
             {
@@ -338,25 +337,25 @@ namespace SharePointCustomActions
                 System.Console.WriteLine("Attach WorkFlow - end");
 
                 System.Console.WriteLine("Updating WebPart Config - Start");
-                string oderStatusPage = string.Empty;
+                string orderStatusPage = string.Empty;
                 string homePage = string.Empty;
                 string ccPage = string.Empty;
                 if (strSiteUrl.EndsWith("/"))
                 {
-                    oderStatusPage = strSiteUrl + "default.aspx";
+                    orderStatusPage = strSiteUrl + "default.aspx";
                     homePage = strSiteUrl + "Home.aspx";
                     ccPage = strSiteUrl + "CustomerCenter.aspx";
                 }
                 else
                 {
-                    oderStatusPage = strSiteUrl + "/default.aspx";
+                    orderStatusPage = strSiteUrl + "/default.aspx";
                     homePage = strSiteUrl + "/Home.aspx";
                     ccPage = strSiteUrl + "/CustomerCenter.aspx";
                 }
 
                 // The email parameter is used as a SIP address for the communicator web part on
                 // each of the three pages, for example "sip:" + emailid.
-                sharePointFeature.UpdateWebpartConfigValues(oderStatusPage, "StartCommunicator", "WebPartCommunicator", "CustomerCare", "sip:" + strEmailId);
+                sharePointFeature.UpdateWebpartConfigValues(orderStatusPage, "StartCommunicator", "WebPartCommunicator", "CustomerCare", "sip:" + strEmailId);
                 sharePointFeature.UpdateWebpartConfigValues(homePage, "StartCommunicator", "WebPartCommunicator", "CustomerCare", "sip:" + strEmailId);
                 sharePointFeature.UpdateWebpartConfigValues(ccPage, "StartCommunicator", "WebPartCommunicator", "CustomerCare", "sip:" + strEmailId);
                 System.Console.WriteLine("Updating WebPart Config - Start");
