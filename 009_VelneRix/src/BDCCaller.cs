@@ -27,9 +27,9 @@ namespace VelneRix
                 @"SOFTWARE\Microsoft\Shared Tools\Web Server Extensions\12.0\WSS";
             string valueName = "CentralAdministrationURL";
             RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine;
-            RegistryKey localMachine2 = localMachine.OpenSubKey(keyPath);
-            centralSPUrl = (string)localMachine2.GetValue(valueName);
-            localMachine2.Close();
+            RegistryKey wssKey = localMachine.OpenSubKey(keyPath);
+            centralSPUrl = (string)wssKey.GetValue(valueName);
+            wssKey.Close();
 
             System.Security.Principal.WindowsImpersonationContext impersonationContext =
             System.Security.Principal.WindowsIdentity.GetCurrent().Impersonate();

@@ -65,9 +65,9 @@ namespace VelneRix
 
         }
 
-        protected void LoadAnnuityData(System.Xml.XmlNode HomeNode)
+        protected void LoadAnnuityData(System.Xml.XmlNode AnnuityNode)
         {
-            foreach (XmlNode Node in HomeNode.ChildNodes)
+            foreach (XmlNode Node in AnnuityNode.ChildNodes)
             {
                 if (Node.Name == "Covereditem")
                 {
@@ -81,9 +81,9 @@ namespace VelneRix
 
         }
 
-        protected void LoadCollegeData(System.Xml.XmlNode HomeNode)
+        protected void LoadCollegeData(System.Xml.XmlNode CollegeNode)
         {
-            foreach (XmlNode Node in HomeNode.ChildNodes)
+            foreach (XmlNode Node in CollegeNode.ChildNodes)
             {
                 if (Node.Name == "CollegeName")
                 {
@@ -97,9 +97,9 @@ namespace VelneRix
 
         }
 
-        protected void LoadLifeInsuranceData(System.Xml.XmlNode HomeNode)
+        protected void LoadLifeInsuranceData(System.Xml.XmlNode LifeNode)
         {
-            foreach (XmlNode Node in HomeNode.ChildNodes)
+            foreach (XmlNode Node in LifeNode.ChildNodes)
             {
                 if (Node.Name == "LifeName")
                 {
@@ -113,9 +113,9 @@ namespace VelneRix
 
         }
 
-        protected void LoadUmbrellaData(System.Xml.XmlNode HomeNode)
+        protected void LoadUmbrellaData(System.Xml.XmlNode UmbrellaNode)
         {
-            foreach (XmlNode Node in HomeNode.ChildNodes)
+            foreach (XmlNode Node in UmbrellaNode.ChildNodes)
             {
                 if (Node.Name == "UmbrellaName")
                 {
@@ -191,12 +191,12 @@ namespace VelneRix
 
         }
 
-        private string CalculateSummationOfEstimate(string p)
+        private string CalculateSummationOfEstimate(string estimate)
         {
             if (Coverage_Amount.Value == null || StringToDoubleParser(Coverage_Amount.Value) == 0.0)
-                return p;
+                return estimate;
             else
-                return (StringToDoubleParser(Coverage_Amount.Value) + StringToDoubleParser(p)).ToString();
+                return (StringToDoubleParser(Coverage_Amount.Value) + StringToDoubleParser(estimate)).ToString();
         }
 
         private void LoadCustomerData()
@@ -242,8 +242,7 @@ namespace VelneRix
                         XMLData.Load(filePath);
 
                         XMLData.DocumentElement.RemoveAll();
-                        System.IO.FileInfo file;
-                        file = new System.IO.FileInfo(filePath);
+                        System.IO.FileInfo file = new System.IO.FileInfo(filePath);
                         file.Attributes = System.IO.FileAttributes.Normal;
 
                         //2. Save the file.
@@ -257,9 +256,7 @@ namespace VelneRix
 
                     lock (XMLDataLock)
                     {
-                        System.IO.FileInfo file;
-
-                        file = new System.IO.FileInfo(filePath);
+                        System.IO.FileInfo file = new System.IO.FileInfo(filePath);
                         //1. Remove the Read-Only attribute
                         file.Attributes = System.IO.FileAttributes.Normal;
 
